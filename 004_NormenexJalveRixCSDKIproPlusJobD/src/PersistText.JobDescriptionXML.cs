@@ -1,0 +1,3 @@
+namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
+{
+}
