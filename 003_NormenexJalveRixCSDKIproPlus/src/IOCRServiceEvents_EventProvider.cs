@@ -216,7 +216,6 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         
         public void Dispose()
         {
-            this.Finalize();
             GC.SuppressFinalize(this);
         }
     }
