@@ -212,4 +212,135 @@ internal class ImageFileMarshaler
         return null;
     }
 }
+/// <summary>
+/// Retruns a pointer to an interface of the Class object
+/// Coverts object of unboundin type to an object of more specific type, which can be used in .NET
+/// </summary>
+internal class PageClassMarshaler
+{
+    /// <summary>
+    /// A Page yields its IPage; any other value, such as a file name string or null, comes back
+    /// unchanged.
+    /// </summary>
+    public static System.Object ObjectToObject(System.Object obj)
+    {
+        Page pPage = (obj as Page);
+        if (pPage != null)
+        {
+            return pPage.pInterface;
+        }
+
+        return obj;
+    }
+
+    /// <summary>
+    /// Returns null for null, otherwise the Page's stored IPage.
+    /// </summary>
+    public static IPage ClassToInterface(Page pClass)
+    {
+        if (pClass != null)
+        {
+            return pClass.pInterface;
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Retruns a pointer to an interface of the Class object
+/// </summary>
+internal class DocumentClassifierClassClassMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise the wrapper's stored IDocumentClassifierClass.
+    /// </summary>
+    public static IDocumentClassifierClass ClassToInterface(DocumentClassifierClass pClass)
+    {
+        if (pClass != null)
+        {
+            return pClass.pInterface;
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Coverts object of unboundin type to an object of more specific type, which can be used in .NET
+/// </summary>
+internal class FormTemplateClassMarshaler
+{
+    /// <summary>
+    /// A FormTemplate yields its IFormTemplate; an index, null or any other value passes through.
+    /// </summary>
+    public static System.Object ObjectToObject(System.Object obj)
+    {
+        FormTemplate pFormTemplate = (obj as FormTemplate);
+        if (pFormTemplate != null)
+        {
+            return pFormTemplate.pInterface;
+        }
+
+        return obj;
+    }
+}
+/// <summary>
+/// Coverts object of unboundin type to an object of more specific type, which can be used in .NET
+/// </summary>
+internal class FormTemplateLibraryClassMarshaler
+{
+    /// <summary>
+    /// A FormTemplateLibrary yields its IFormTemplateLibrary; an index, null or any other value
+    /// passes through.
+    /// </summary>
+    public static System.Object ObjectToObject(System.Object obj)
+    {
+        FormTemplateLibrary pLibrary = (obj as FormTemplateLibrary);
+        if (pLibrary != null)
+        {
+            return pLibrary.pInterface;
+        }
+
+        return obj;
+    }
+}
+/// <summary>
+/// Coverts object of unboundin type to an object of more specific type, which can be used in .NET
+/// </summary>
+internal class DocumentClassifierProjectClassMarshaler
+{
+    /// <summary>
+    /// A DocumentClassifierProject yields its IDocumentClassifierProject; an index, null or any other value
+    /// passes through.
+    /// </summary>
+    public static System.Object ObjectToObject(System.Object obj)
+    {
+        DocumentClassifierProject pProject = (obj as DocumentClassifierProject);
+        if (pProject != null)
+        {
+            return pProject.pInterface;
+        }
+
+        return obj;
+    }
+}
+/// <summary>
+/// Coverts object of unboundin type to an object of more specific type, which can be used in .NET
+/// </summary>
+internal class DocumentClassifierDocumentClassMarshaler
+{
+    /// <summary>
+    /// A DocumentClassifierDocument yields its IDocumentClassifierDocument; an index, null or any other value
+    /// passes through.
+    /// </summary>
+    public static System.Object ObjectToObject(System.Object obj)
+    {
+        DocumentClassifierDocument pDocument = (obj as DocumentClassifierDocument);
+        if (pDocument != null)
+        {
+            return pDocument.pInterface;
+        }
+
+        return obj;
+    }
+}
 #pragma warning restore 1591

@@ -110,7 +110,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                             // the engine's callback.
                             try
                             {
-                                ((DocumentAddedHandler)pDelegate)(__DocumentClassifierDocumentFactory.InterfaceToClass(AddRef(Document) as IDocumentClassifierDocument), UniqueID);
+                                ((DocumentAddedHandler)pDelegate)(DocumentClassifierDocumentMarshaler.InterfaceToClass(AddRef(Document) as IDocumentClassifierDocument), UniqueID);
                             }
                             catch {}
                         }
@@ -134,7 +134,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((DocumentRemovedHandler)pDelegate)(__DocumentClassifierDocumentFactory.InterfaceToClass(AddRef(Document) as IDocumentClassifierDocument), UniqueID);
+                                ((DocumentRemovedHandler)pDelegate)(DocumentClassifierDocumentMarshaler.InterfaceToClass(AddRef(Document) as IDocumentClassifierDocument), UniqueID);
                             }
                             catch {}
                         }
@@ -233,13 +233,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // A public GetEnumerator is enough for foreach to bind to by pattern. Enumeration
             // itself is delegated to the engine's enumerator.
-            return new __IDocumentClassifierClassEnumerator(pInterface.GetEnumerator());
+            return new DocumentClassifierDocumentEnumerator(pInterface.GetEnumerator());
         }
         [SecuritySafeCritical]
         public void GetItem(int Index, out DocumentClassifierDocument Document)
         {
             // Index goes straight to the engine's indexer, and no range check is done here.
-            Document = __DocumentClassifierDocumentFactory.InterfaceToClass(pInterface[Index]);
+            Document = DocumentClassifierDocumentMarshaler.InterfaceToClass(pInterface[Index]);
         }
         public int Count
         {
@@ -249,12 +249,12 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = __EngineFactory.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
         [SecuritySafeCritical]
         public void GetProject(out DocumentClassifierProject Project)
         {
-            Project = __DocumentClassifierProjectFactory.InterfaceToClass(pInterface.Project);
+            Project = DocumentClassifierProjectMarshaler.InterfaceToClass(pInterface.Project);
         }
         public bool Editable
         {
@@ -338,29 +338,29 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Remove([In] Object IndexOrDocument)
         {
-            pInterface.Remove(__IDocumentClassifierClass.ObjectToObject(IndexOrDocument));
+            pInterface.Remove(DocumentClassifierDocumentClassMarshaler.ObjectToObject(IndexOrDocument));
         }
         [SecuritySafeCritical]
         public void ItemByUniqueID([In] System.IntPtr ID, out DocumentClassifierDocument Document)
         {
-            Document = __DocumentClassifierDocumentFactory.InterfaceToClass(pInterface.ItemByUniqueID(ID));
+            Document = DocumentClassifierDocumentMarshaler.InterfaceToClass(pInterface.ItemByUniqueID(ID));
         }
         [SecuritySafeCritical]
         public void AddFile([In] string File, [In] int Page, out DocumentClassifierDocument Document)
         {
-            Document = __DocumentClassifierDocumentFactory.InterfaceToClass(pInterface.AddFile(File, Page));
+            Document = DocumentClassifierDocumentMarshaler.InterfaceToClass(pInterface.AddFile(File, Page));
         }
         [SecuritySafeCritical]
         public void AddImage([In] ImageFile File, [In] int Page, out DocumentClassifierDocument Document)
         {
             // Incoming wrappers are turned back into COM interfaces with ClassToInterface, the
             // reverse of the InterfaceToClass used for the returned document.
-            Document = __DocumentClassifierDocumentFactory.InterfaceToClass(pInterface.AddImage(__ImageFile.ClassToInterface(File), Page));
+            Document = DocumentClassifierDocumentMarshaler.InterfaceToClass(pInterface.AddImage(ImageFileMarshaler.ClassToInterface(File), Page));
         }
         [SecuritySafeCritical]
         public void AddPage([In] Page Page, out DocumentClassifierDocument Document)
         {
-            Document = __DocumentClassifierDocumentFactory.InterfaceToClass(pInterface.AddPage(__Page.ClassToInterface(Page)));
+            Document = DocumentClassifierDocumentMarshaler.InterfaceToClass(pInterface.AddPage(PageClassMarshaler.ClassToInterface(Page)));
         }
         public event DocumentAddedHandler OnDocumentAdded
         {

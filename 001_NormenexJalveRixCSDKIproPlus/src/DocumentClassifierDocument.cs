@@ -114,19 +114,19 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = __EngineFactory.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
         [SecuritySafeCritical]
         public void GetProject(out DocumentClassifierProject Project)
         {
-            Project = __DocumentClassifierProjectFactory.InterfaceToClass(pInterface.Project);
+            Project = DocumentClassifierProjectMarshaler.InterfaceToClass(pInterface.Project);
         }
         [SecuritySafeCritical]
         public void GetClass(out DocumentClassifierClass Class)
         {
             // Compare the result with Equals rather than by reference, since equality rests on
             // UniqueID.
-            Class = __DocumentClassifierClassFactory.InterfaceToClass(pInterface.Class);
+            Class = DocumentClassifierClassMarshaler.InterfaceToClass(pInterface.Class);
         }
         public System.IntPtr UniqueID
         {
@@ -181,7 +181,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetImage(out Image Image)
         {
-            Image = __ImageFactory.InterfaceToClass(pInterface.Image);
+            Image = ImageMarshaler.InterfaceToClass(pInterface.Image);
         }
         [SecuritySafeCritical]
         public string GetAttribute([In] string Key)
@@ -205,7 +205,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The class wrapper is converted back to its COM interface before the engine assigns
             // the document to it.
-            pInterface.SetClass(__DocumentClassifierClass.ClassToInterface(Class));
+            pInterface.SetClass(DocumentClassifierClassClassMarshaler.ClassToInterface(Class));
         }
     }
 }

@@ -99,7 +99,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                             // exceptions are swallowed so the rest still run.
                             try
                             {
-                                ((ClassAddedHandler)pDelegate)(__DocumentClassifierClassFactory.InterfaceToClass(AddRef(Class) as IDocumentClassifierClass), UniqueID);
+                                ((ClassAddedHandler)pDelegate)(DocumentClassifierClassMarshaler.InterfaceToClass(AddRef(Class) as IDocumentClassifierClass), UniqueID);
                             }
                             catch {}
                         }
@@ -122,7 +122,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((ClassRemovedHandler)pDelegate)(__DocumentClassifierClassFactory.InterfaceToClass(AddRef(Class) as IDocumentClassifierClass), UniqueID);
+                                ((ClassRemovedHandler)pDelegate)(DocumentClassifierClassMarshaler.InterfaceToClass(AddRef(Class) as IDocumentClassifierClass), UniqueID);
                             }
                             catch {}
                         }
@@ -276,7 +276,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void GetItem(int Index, out DocumentClassifierClass Class)
         {
             // Index goes straight to the engine's indexer, and no range check is done here.
-            Class = __DocumentClassifierClassFactory.InterfaceToClass(pInterface[Index]);
+            Class = DocumentClassifierClassMarshaler.InterfaceToClass(pInterface[Index]);
         }
         public int Count
         {
@@ -286,7 +286,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = __EngineFactory.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
         public System.IntPtr UniqueID
         {
@@ -332,7 +332,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Add([In] string Name, out DocumentClassifierClass Class)
         {
-            Class = __DocumentClassifierClassFactory.InterfaceToClass(pInterface.Add(Name));
+            Class = DocumentClassifierClassMarshaler.InterfaceToClass(pInterface.Add(Name));
         }
         [SecuritySafeCritical]
         public void Remove([In] Object IndexOrClass)
@@ -345,7 +345,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void ItemByUniqueID([In] System.IntPtr ID, out DocumentClassifierClass Class)
         {
-            Class = __DocumentClassifierClassFactory.InterfaceToClass(pInterface.ItemByUniqueID(ID));
+            Class = DocumentClassifierClassMarshaler.InterfaceToClass(pInterface.ItemByUniqueID(ID));
         }
         public event ClassAddedHandler OnClassAdded
         {

@@ -153,7 +153,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public IEnumerator GetEnumerator()
         {
-            return new au(this.pInterface.GetEnumerator());
+            return new DocumentClassifierProjectEnumerator(this.pInterface.GetEnumerator());
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetItem(int Index, [Out] out DocumentClassifierProject DocumentClassifierProject)
         {
-            DocumentClassifierProject = ak.InterfaceToClass(this.pInterface[Index]);
+            DocumentClassifierProject = DocumentClassifierProjectMarshaler.InterfaceToClass(this.pInterface[Index]);
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine([Out] out Engine Engine)
         {
-            Engine = b.InterfaceToClass(this.pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(this.pInterface.Engine);
         }
 
         /// <summary>
@@ -191,13 +191,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Add([In] string Name, [In][Optional][DefaultParameterValue(null)] SettingManager SettingManager, [Out] out DocumentClassifierProject DocumentClassifierProject)
         {
-            DocumentClassifierProject = ak.InterfaceToClass(this.pInterface.Add(Name, m.ClassToInterface(SettingManager)));
+            DocumentClassifierProject = DocumentClassifierProjectMarshaler.InterfaceToClass(this.pInterface.Add(Name, SettingManagerClassMarshaler.ClassToInterface(SettingManager)));
         }
 
         [SecuritySafeCritical]
         public void Remove([In] object Item)
         {
-            this.pInterface.Remove(av.ObjectToObject(Item));
+            this.pInterface.Remove(DocumentClassifierProjectClassMarshaler.ObjectToObject(Item));
         }
 
         [SecuritySafeCritical]
@@ -213,7 +213,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Open([In] string Project, [In][Optional][DefaultParameterValue(null)] Document EmbeddingDocument, [In][Optional][DefaultParameterValue(null)] SettingManager SettingManager, [In][Optional][MarshalAs(UnmanagedType.U1), DefaultParameterValue(false)] bool Editable, [Out] out DocumentClassifierProject DocumentClassifierProject)
         {
-            DocumentClassifierProject = ak.InterfaceToClass(this.pInterface.Open(Project, at.ClassToInterface(EmbeddingDocument), m.ClassToInterface(SettingManager), Editable));
+            DocumentClassifierProject = DocumentClassifierProjectMarshaler.InterfaceToClass(this.pInterface.Open(Project, DocumentMarshaler.ClassToInterface(EmbeddingDocument), SettingManagerClassMarshaler.ClassToInterface(SettingManager), Editable));
         }
 
         /// <summary>
@@ -222,7 +222,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void ItemByUniqueID([In] IntPtr ID, [Out] out DocumentClassifierProject DocumentClassifierProject)
         {
-            DocumentClassifierProject = ak.InterfaceToClass(this.pInterface.ItemByUniqueID(ID));
+            DocumentClassifierProject = DocumentClassifierProjectMarshaler.InterfaceToClass(this.pInterface.ItemByUniqueID(ID));
         }
 
     /// <summary>
@@ -426,7 +426,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             { 
-                                ((ProjectAddedHandler)@delegate)(ak.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID);
+                                ((ProjectAddedHandler)@delegate)(DocumentClassifierProjectMarshaler.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID);
                             }
                             catch
                             {
@@ -453,7 +453,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         if (@delegate != null)
                         {
                             try { 
-                                (@delegate as ProjectRemovedHandler)(ak.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID);
+                                (@delegate as ProjectRemovedHandler)(DocumentClassifierProjectMarshaler.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID);
                             }
                             catch
                             {
@@ -480,7 +480,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         if (@delegate != null)
                         {
                             try { 
-                                (@delegate as ProjectNameChangedHandler)(ak.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID, Name);
+                                (@delegate as ProjectNameChangedHandler)(DocumentClassifierProjectMarshaler.InterfaceToClass(CEventClass.AddRef(DocumentClassifierProject) as IDocumentClassifierProject), UniqueID, Name);
                             }
                             catch
                             {

@@ -97,7 +97,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine([Out] out Engine Engine)
         {
-            Engine = b.InterfaceToClass(this.pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(this.pInterface.Engine);
         }
 
         /// <summary>
@@ -201,13 +201,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetLibrary([Out] out FormTemplateLibrary Library)
         {
-            Library = bk.InterfaceToClass(this.pInterface.Library);
+            Library = FormTemplateLibraryMarshaler.InterfaceToClass(this.pInterface.Library);
         }
 
         [SecuritySafeCritical]
         public void GetUserZones([Out] out UserZones UserZones)
         {
-            UserZones = bl.InterfaceToClass(this.pInterface.UserZones);
+            UserZones = UserZonesMarshaler.InterfaceToClass(this.pInterface.UserZones);
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Apply([In] Page Page)
         {
-            this.pInterface.Apply(an.ClassToInterface(Page));
+            this.pInterface.Apply(PageClassMarshaler.ClassToInterface(Page));
         }
 
         /// <summary>
@@ -226,19 +226,19 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void Save([In] string Template, [In][Optional][DefaultParameterValue(null)] Document EmbeddingDocument)
         {
-            this.pInterface.Save(Template, at.ClassToInterface(EmbeddingDocument));
+            this.pInterface.Save(Template, DocumentMarshaler.ClassToInterface(EmbeddingDocument));
         }
 
         [SecuritySafeCritical]
         public void SaveToPage([In] Page Page)
         {
-            this.pInterface.SaveToPage(an.ClassToInterface(Page));
+            this.pInterface.SaveToPage(PageClassMarshaler.ClassToInterface(Page));
         }
 
         [SecuritySafeCritical]
         public void LoadFromPage([In] Page Page)
         {
-            this.pInterface.LoadFromPage(an.ClassToInterface(Page));
+            this.pInterface.LoadFromPage(PageClassMarshaler.ClassToInterface(Page));
         }
 
         /// <summary>

@@ -144,7 +144,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
             // Returning IEnumerator from a public GetEnumerator lets foreach iterate the
             // collection even without IEnumerable; elements arrive typed as object.
-            return ((IEnumerator)(new bm(((IFormTemplateLibraries)(this.pInterface)).GetEnumerator())));
+            return ((IEnumerator)(new FormTemplateLibraryEnumerator(((IFormTemplateLibraries)(this.pInterface)).GetEnumerator())));
 		}
 
 	
@@ -153,7 +153,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			// Index goes straight to the COM indexer, so the valid range and out-of-range
 			// behaviour are the engine's.
-			FormTemplateLibrary = bk.InterfaceToClass(((IFormTemplateLibraries)this.pInterface)[Index]);
+			FormTemplateLibrary = FormTemplateLibraryMarshaler.InterfaceToClass(((IFormTemplateLibraries)this.pInterface)[Index]);
 		}
 
 
@@ -173,7 +173,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		[SecuritySafeCritical]
 		public void GetEngine(out Engine Engine)
 		{
-			Engine = b.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Engine);
+			Engine = EngineConverter.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Engine);
 		}
 
 
@@ -183,13 +183,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			// The engine creates the library from Name, and the new COM object is wrapped before
 			// it is returned.
-			FormTemplateLibrary = bk.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Add(Name));
+			FormTemplateLibrary = FormTemplateLibraryMarshaler.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Add(Name));
 		}
 
 		[SecuritySafeCritical]
 		public void Remove([In]object Item)
 		{
-            ((IFormTemplateLibraries)this.pInterface).Remove(bn.ObjectToObject(Item));
+            ((IFormTemplateLibraries)this.pInterface).Remove(FormTemplateLibraryClassMarshaler.ObjectToObject(Item));
 		}
 
 		[SecuritySafeCritical]
@@ -205,7 +205,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			// Null EmbeddingDocument and SettingManager are the defaults and pass through their
 			// ClassToInterface converters. Editable is marshalled as a one-byte boolean to match
 			// the COM signature.
-			FormTemplateLibrary = bk.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Open(Library,at.ClassToInterface(EmbeddingDocument),m.ClassToInterface(SettingManager),Editable));
+			FormTemplateLibrary = FormTemplateLibraryMarshaler.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).Open(Library,DocumentMarshaler.ClassToInterface(EmbeddingDocument),SettingManagerClassMarshaler.ClassToInterface(SettingManager),Editable));
 		}
 
 
@@ -213,7 +213,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		public void ItemByUniqueID([In]IntPtr ID,out FormTemplateLibrary FormTemplateLibrary)
 		{
 			// ID is an IntPtr of the same kind as the UniqueID the event handlers receive.
-			FormTemplateLibrary = bk.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).ItemByUniqueID(ID));
+			FormTemplateLibrary = FormTemplateLibraryMarshaler.InterfaceToClass(((IFormTemplateLibraries)this.pInterface).ItemByUniqueID(ID));
 		}
 
 
@@ -396,7 +396,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((LibraryAddedHandler)del)(bk.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID);
+                                ((LibraryAddedHandler)del)(FormTemplateLibraryMarshaler.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID);
                             }
                             catch
                             {
@@ -423,7 +423,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((LibraryRemovedHandler)del)(bk.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID);
+                                ((LibraryRemovedHandler)del)(FormTemplateLibraryMarshaler.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID);
                             }
                             catch
                             {
@@ -450,7 +450,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((LibraryNameChangedHandler)del)(bk.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID , Name);
+                                ((LibraryNameChangedHandler)del)(FormTemplateLibraryMarshaler.InterfaceToClass((CEventClass.AddRef(FormTemplateLibrary) as IFormTemplateLibrary)) , UniqueID , Name);
                             }
                             catch
                             {

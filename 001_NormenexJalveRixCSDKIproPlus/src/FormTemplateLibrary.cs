@@ -133,7 +133,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // A public GetEnumerator returning IEnumerator lets foreach walk the library by
             // pattern, even though the class does not implement IEnumerable. The COM enumerator is
             // requested anew on every call.
-            return new bo(pInterface.GetEnumerator());
+            return new FormTemplateEnumerator(pInterface.GetEnumerator());
         }
 
         /// <summary>
@@ -151,7 +151,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // The index goes straight to the COM indexer without any check here, so the valid
             // range and the out-of-range result are set by the COM collection. Count gives its
             // size.
-            FormTemplate = bp.InterfaceToClass(pInterface[Index]);
+            FormTemplate = FormTemplateMarshaler.InterfaceToClass(pInterface[Index]);
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = b.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The path string is passed unchanged. The two optional wrappers default to null and
             // are converted to their interfaces before the COM call.
-            pInterface.Save(Library, at.ClassToInterface(EmbeddingDocument), m.ClassToInterface(SettingManager));
+            pInterface.Save(Library, DocumentMarshaler.ClassToInterface(EmbeddingDocument), SettingManagerClassMarshaler.ClassToInterface(SettingManager));
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // PageOrTemplateFile is typed object so it can carry either form named in its
             // documentation, and it is converted before the COM call. When Folder is omitted, the
             // literal string "0" is passed.
-            FormTemplate = bp.InterfaceToClass(pInterface.Add(an.ObjectToObject(PageOrTemplateFile), Folder));
+            FormTemplate = FormTemplateMarshaler.InterfaceToClass(pInterface.Add(PageClassMarshaler.ObjectToObject(PageOrTemplateFile), Folder));
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The argument is converted and passed on; the wrapper checks neither its type nor an
             // index range, so any error comes from COM.
-            pInterface.Remove(bq.ObjectToObject(IndexOrFormTemplate));
+            pInterface.Remove(FormTemplateClassMarshaler.ObjectToObject(IndexOrFormTemplate));
         }
 
         /// <summary>
@@ -321,7 +321,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The ID has the same IntPtr type as the UniqueID properties, so a value read from a
             // FormTemplate's UniqueID can be passed here directly.
-            FormTemplate = bp.InterfaceToClass(pInterface.ItemByUniqueID(ID));
+            FormTemplate = FormTemplateMarshaler.InterfaceToClass(pInterface.ItemByUniqueID(ID));
         }
 
         /// <summary>
@@ -357,7 +357,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // strings and -1 for both page numbers. The wrapper does not interpret them. The
             // result is a MatchingFormTemplates wrapper that holds its own COM reference until it
             // is disposed.
-            FormTemplates = br.InterfaceToClass(pInterface.Match(an.ClassToInterface(Page), Folder, Name, FirstPage, LastPage));
+            FormTemplates = MatchingFormTemplatesMarshaler.InterfaceToClass(pInterface.Match(PageClassMarshaler.ClassToInterface(Page), Folder, Name, FirstPage, LastPage));
         }
 
         /// <summary>
@@ -671,7 +671,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                             // loop moves on.
                             try
                             {
-                                ((TemplateAddedHandler) handler)(bp.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID);
+                                ((TemplateAddedHandler) handler)(FormTemplateMarshaler.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID);
                             }
                             catch
                             {
@@ -700,7 +700,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((TemplateRemovedHandler) handler)(bp.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID);
+                                ((TemplateRemovedHandler) handler)(FormTemplateMarshaler.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID);
                             }
                             catch
                             {
@@ -727,7 +727,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((TemplateNameChangedHandler) handler)(bp.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Name);
+                                ((TemplateNameChangedHandler) handler)(FormTemplateMarshaler.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Name);
                             }
                             catch
                             {
@@ -753,7 +753,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         {
                             try
                             {
-                                ((TemplateFolderChangedHandler) handler)(bp.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Folder);
+                                ((TemplateFolderChangedHandler) handler)(FormTemplateMarshaler.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Folder);
                             }
                             catch
                             {
@@ -780,7 +780,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                             // other Fire methods.
                             try
                             {
-                                ((TemplatePageChangedHandler) handler).Invoke(bp.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Page);
+                                ((TemplatePageChangedHandler) handler).Invoke(FormTemplateMarshaler.InterfaceToClass(AddRef(FormTemplate) as IFormTemplate), UniqueID, Page);
                             }
                             catch
                             {

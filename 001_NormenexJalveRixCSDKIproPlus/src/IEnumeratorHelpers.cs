@@ -794,4 +794,1012 @@ internal class ConverterEnumValueInterfaceMarshaler
         return null;
     }
 }
+/// <summary>
+/// Enumerates scanners, wrapping IScanner items in Scanner.
+/// </summary>
+internal class ScannerEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public ScannerEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IScanner pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IScanner);
+            if (pTempValue != null)
+            {
+                // A new Scanner on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.Scanner(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates setting nodes, wrapping ISettingNode items in SettingNode.
+/// </summary>
+internal class SettingNodeEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public SettingNodeEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.ISettingNode pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.ISettingNode);
+            if (pTempValue != null)
+            {
+                // A new SettingNode on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.SettingNode(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates pages, wrapping IPage items in Page.
+/// </summary>
+internal class PageEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public PageEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IPage pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IPage);
+            if (pTempValue != null)
+            {
+                // A new Page on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.Page(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates recognition languages, wrapping IRecognitionLanguage items in RecognitionLanguage.
+/// </summary>
+internal class RecognitionLanguageEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public RecognitionLanguageEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IRecognitionLanguage pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IRecognitionLanguage);
+            if (pTempValue != null)
+            {
+                // A new RecognitionLanguage on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.RecognitionLanguage(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates spell languages, wrapping ISpellLanguage items in SpellLanguage.
+/// </summary>
+internal class SpellLanguageEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public SpellLanguageEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.ISpellLanguage pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.ISpellLanguage);
+            if (pTempValue != null)
+            {
+                // A new SpellLanguage on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.SpellLanguage(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates user interface languages, wrapping IUILanguage items in UILanguage.
+/// </summary>
+internal class UILanguagesEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public UILanguagesEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IUILanguage pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IUILanguage);
+            if (pTempValue != null)
+            {
+                // A new UILanguage on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.UILanguage(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates table cells, wrapping ITableCell items in TableCell.
+/// </summary>
+internal class TableCellEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public TableCellEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.ITableCell pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.ITableCell);
+            if (pTempValue != null)
+            {
+                // A new TableCell on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.TableCell(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates user dictionary items, wrapping IUDItem items in UDItem.
+/// </summary>
+internal class UDItemEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public UDItemEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IUDItem pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IUDItem);
+            if (pTempValue != null)
+            {
+                // A new UDItem on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.UDItem(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates user dictionary sections, wrapping IUDSection items in UDSection.
+/// </summary>
+internal class UDSectionEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public UDSectionEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IUDSection pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IUDSection);
+            if (pTempValue != null)
+            {
+                // A new UDSection on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.UDSection(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates form template libraries, wrapping IFormTemplateLibrary items in FormTemplateLibrary.
+/// </summary>
+internal class FormTemplateLibraryEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public FormTemplateLibraryEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IFormTemplateLibrary pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IFormTemplateLibrary);
+            if (pTempValue != null)
+            {
+                // A new FormTemplateLibrary on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.FormTemplateLibrary(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates form templates, wrapping IFormTemplate items in FormTemplate.
+/// </summary>
+internal class FormTemplateEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public FormTemplateEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IFormTemplate pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IFormTemplate);
+            if (pTempValue != null)
+            {
+                // A new FormTemplate on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.FormTemplate(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates matching form templates, wrapping IMatchingFormTemplate items in MatchingFormTemplate.
+/// </summary>
+internal class MatchingFormTemplateEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public MatchingFormTemplateEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IMatchingFormTemplate pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IMatchingFormTemplate);
+            if (pTempValue != null)
+            {
+                // A new MatchingFormTemplate on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.MatchingFormTemplate(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates document classifier projects, wrapping IDocumentClassifierProject items in DocumentClassifierProject.
+/// </summary>
+internal class DocumentClassifierProjectEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public DocumentClassifierProjectEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IDocumentClassifierProject pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IDocumentClassifierProject);
+            if (pTempValue != null)
+            {
+                // A new DocumentClassifierProject on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.DocumentClassifierProject(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
+/// <summary>
+/// Enumerates the documents of a document classifier class, wrapping IDocumentClassifierDocument items in DocumentClassifierDocument.
+/// </summary>
+internal class DocumentClassifierDocumentEnumerator : IEnumerator, IDisposable
+{
+    private IEnumerator pEnum = null;
+
+    public DocumentClassifierDocumentEnumerator(IEnumerator pEnumerator)
+    {
+        this.pEnum = pEnumerator;
+    }
+
+    #region IEnumerator Members
+
+    public virtual object Current
+    {
+        get
+        {
+            object val = this.pEnum.Current;
+            Normenex.JalveRix.CSDK.IproPlus.IDocumentClassifierDocument pTempValue = (val as Normenex.JalveRix.CSDK.IproPlus.IDocumentClassifierDocument);
+            if (pTempValue != null)
+            {
+                // A new DocumentClassifierDocument on each read; items of other types pass through unchanged.
+                return (new Normenex.JalveRix.CSDK.IproPlus.DocumentClassifierDocument(pTempValue));
+            }
+            else
+            {
+                return val;
+            }
+        }
+    }
+
+    public virtual void Reset()
+    {
+        this.pEnum.Reset();
+    }
+
+    public virtual bool MoveNext()
+    {
+        return this.pEnum.MoveNext();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // Same adapter check before ReleaseComObject as the other enumerators.
+            ICustomAdapter pInterface = this.pEnum as ICustomAdapter;
+            if (pInterface != null)
+            {
+                System.Object pObj = pInterface.GetUnderlyingObject();
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(pObj);
+            }
+        }
+    }
+
+    #endregion
+
+    #region IDisposable Members
+
+    /// <summary>
+    /// Release, then suppress finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+
+    #endregion
+
+}
 #pragma warning restore 1591

@@ -92,7 +92,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         /// wrapped in a new ImageInfo, or null is passed out if the engine returns none.
         /// </summary>
         public void ImageInfo(
-            [In, Optional, DefaultParameterValue(2)] IMAGEINDEX Image,
+            [In, Optional, DefaultParameterValue((IMAGEINDEX) 2)] IMAGEINDEX Image,
             [Out] out ImageInfo ImageInfo
         )
         {
@@ -110,13 +110,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public bool Paletted(
-            [In, Optional, DefaultParameterValue(2)] IMAGEINDEX Image
+            [In, Optional, DefaultParameterValue((IMAGEINDEX) 2)] IMAGEINDEX Image
         )
         {
             return this.pInterface.Paletted(Image);
         }
         public object Palette(
-            [In, Optional, DefaultParameterValue(2)] IMAGEINDEX Image
+            [In, Optional, DefaultParameterValue((IMAGEINDEX) 2)] IMAGEINDEX Image
         )
         {
             return this.pInterface.Palette(Image);
@@ -241,7 +241,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             [In] IMG_CONVERSION Conversion,
             [In, Optional, DefaultParameterValue(50)] int Brightness,
             [In, Optional, DefaultParameterValue(127)] int Threshold,
-            [In, Optional, DefaultParameterValue(0)] IMG_RESENH ResolEnh
+            [In, Optional, DefaultParameterValue((IMG_RESENH) 0)] IMG_RESENH ResolEnh
         )
         {
             this.pInterface.Convert2BW(Conversion, Brightness, Threshold, ResolEnh);
@@ -254,7 +254,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             [In] IntPtr DC,
             [In] IPRORECT SourceRect,
             [In] IPRORECT DestRect,
-            [In, Optional, DefaultParameterValue(2)] IMAGEINDEX Image
+            [In, Optional, DefaultParameterValue((IMAGEINDEX) 2)] IMAGEINDEX Image
         )
         {
             this.pInterface.Render(DC, SourceRect, DestRect, Image);
@@ -266,7 +266,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         public void RenderToMemory(
             [In] IPRORECT SourceRect,
             [In] IPROSIZE DestSize,
-            [In, Optional, DefaultParameterValue(2)] IMAGEINDEX Image,
+            [In, Optional, DefaultParameterValue((IMAGEINDEX) 2)] IMAGEINDEX Image,
             [Out] out MemoryBitmap MemoryBitmap
         )
         {

@@ -540,4 +540,184 @@ internal class MemoryBitmapsMarshaler
         return null;
     }
 }
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class FormTemplateLibraryMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new FormTemplateLibrary.
+    /// </summary>
+    public static FormTemplateLibrary InterfaceToClass(IFormTemplateLibrary pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new FormTemplateLibrary(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class FormTemplateMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new FormTemplate.
+    /// </summary>
+    public static FormTemplate InterfaceToClass(IFormTemplate pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new FormTemplate(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class MatchingFormTemplateMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new MatchingFormTemplate.
+    /// </summary>
+    public static MatchingFormTemplate InterfaceToClass(IMatchingFormTemplate pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new MatchingFormTemplate(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class MatchingFormTemplatesMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new MatchingFormTemplates collection wrapper.
+    /// </summary>
+    public static MatchingFormTemplates InterfaceToClass(IMatchingFormTemplates pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new MatchingFormTemplates(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class UserZonesMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new UserZones collection wrapper.
+    /// </summary>
+    public static UserZones InterfaceToClass(IUserZones pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new UserZones(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class DocumentClassifierProjectMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new DocumentClassifierProject.
+    /// </summary>
+    public static DocumentClassifierProject InterfaceToClass(IDocumentClassifierProject pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new DocumentClassifierProject(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class DocumentClassifierClassMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new DocumentClassifierClass.
+    /// </summary>
+    public static DocumentClassifierClass InterfaceToClass(IDocumentClassifierClass pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new DocumentClassifierClass(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class DocumentClassifierDocumentMarshaler
+{
+    /// <summary>
+    /// Returns null for null, otherwise a new DocumentClassifierDocument.
+    /// </summary>
+    public static DocumentClassifierDocument InterfaceToClass(IDocumentClassifierDocument pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new DocumentClassifierDocument(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class ImageMarshaler
+{
+    /// <summary>
+    /// The reverse mapping is ImageClassMarshaler.ClassToInterface.
+    /// </summary>
+    public static Image InterfaceToClass(IImage pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new Image(pInterface);
+        }
+
+        return null;
+    }
+}
+/// <summary>
+/// Creates a new instance of class that represents the interface
+/// </summary>
+internal class ScannerMarshaler
+{
+    /// <summary>
+    /// The reverse mapping is ScannerClassMarshaler.ClassToInterface.
+    /// </summary>
+    public static Scanner InterfaceToClass(IScanner pInterface)
+    {
+        if (pInterface != null)
+        {
+            return new Scanner(pInterface);
+        }
+
+        return null;
+    }
+}
 #pragma warning restore 1591

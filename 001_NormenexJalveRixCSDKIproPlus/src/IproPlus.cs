@@ -609,6 +609,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
     WT_FORM,
     WT_VERTTEXT,
     WT_LEFTTEXT,
-    WT_RIGHTTEXT
+    WT_RIGHTTEXT,
+    TEXT
   }
 }

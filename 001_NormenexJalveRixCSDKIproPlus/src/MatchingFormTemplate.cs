@@ -104,7 +104,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = b.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // Goes through COM each call and returns a FormTemplateLibrary wrapper, which the
             // caller can compare with Equals by UniqueID.
-            Library = bk.InterfaceToClass(pInterface.Library);
+            Library = FormTemplateLibraryMarshaler.InterfaceToClass(pInterface.Library);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The Page wrapper is converted to its interface before the call; the wrapper itself
             // checks nothing.
-            pInterface.Apply(an.ClassToInterface(Page));
+            pInterface.Apply(PageClassMarshaler.ClassToInterface(Page));
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -106,7 +106,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // Lets foreach walk the matches by pattern without the class implementing IEnumerable;
             // a new COM enumerator is requested on each call.
-            return new ca(pInterface.GetEnumerator());
+            return new MatchingFormTemplateEnumerator(pInterface.GetEnumerator());
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The index is passed to COM unchecked, so range handling belongs to the COM
             // collection.
-            FormTemplate = cb.InterfaceToClass(pInterface[Index]);
+            FormTemplate = MatchingFormTemplateMarshaler.InterfaceToClass(pInterface[Index]);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public void GetEngine(out Engine Engine)
         {
-            Engine = b.InterfaceToClass(pInterface.Engine);
+            Engine = EngineConverter.InterfaceToClass(pInterface.Engine);
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void GetLibrary(out FormTemplateLibrary Library)
         {
             // Returns a wrapper for the library that Match was run on, as reported by COM.
-            Library = bk.InterfaceToClass(pInterface.Library);
+            Library = FormTemplateLibraryMarshaler.InterfaceToClass(pInterface.Library);
         }
 
         /// <summary>
@@ -183,7 +183,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The COM object chooses the best match; the wrapper does not compare Confidence
             // values itself.
-            FormTemplate = cb.InterfaceToClass(pInterface.BestMatch);
+            FormTemplate = MatchingFormTemplateMarshaler.InterfaceToClass(pInterface.BestMatch);
         }
 
         /// <summary>
@@ -200,7 +200,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // The lookup runs inside COM; the ID has the IntPtr type of
             // MatchingFormTemplate.UniqueID.
-            FormTemplate = cb.InterfaceToClass(pInterface.ItemByUniqueID(ID));
+            FormTemplate = MatchingFormTemplateMarshaler.InterfaceToClass(pInterface.ItemByUniqueID(ID));
         }
 
         [HandleProcessCorruptedStateExceptions]

@@ -182,7 +182,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // Wraps the engine's own enumerator, a new one on each call. Because this public
             // GetEnumerator exists, C# foreach works on the collection even though IEnumerable is
             // not implemented; items arrive typed as object through IEnumerator.Current.
-            return ((System.Collections.IEnumerator)(new Normenex.JalveRix.CSDK.IproPlus.RecognitionLanguageEnumerator(pInterface.GetEnumerator())));
+            return ((System.Collections.IEnumerator)(new RecognitionLanguageEnumerator(pInterface.GetEnumerator())));
         }
         /// <summary>
         /// [GetExpress] Enables accessing recognition language objects by index in IRecognitionLanguages::Count.

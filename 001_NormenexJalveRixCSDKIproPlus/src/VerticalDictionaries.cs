@@ -90,7 +90,7 @@ public class VerticalDictionaries
 #region IEnumerable Members
     public System.Collections.IEnumerator GetEnumerator()
     {
-        return new VerticalDictionariesEnumerator( pInterface.GetEnumerator() );
+        return new VerticalDictionaryEnumerator( pInterface.GetEnumerator() );
     }
 
 #endregion
