@@ -1,0 +1,80 @@
+/*
+ * Stand-in for the OCR engine (a native COM server that these machines lack): the Engine object.
+ * Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
+ */
+namespace StandIn.IproPlus
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using Normenex.JalveRix.CSDK.IproPlus;
+
+    [Guid("839267A9-694B-466D-AF5A-AD0053F6EA4E")]
+    internal class Engine : ConnectionPointContainer, IEngine
+    {
+        readonly Documents documents;
+        readonly Converters converters;
+        string productName = "";
+        int timeOut;
+
+        public Engine()
+        {
+            documents = new Documents(this);
+            converters = new Converters(this);
+        }
+
+        internal void Closed(Document document)
+        {
+            documents.Closed(document);
+        }
+
+        internal IConverter DefaultConverter
+        {
+            get { return ((IConverters)converters)[0]; }
+        }
+
+        int IEngine.Version { get { Version version = GetType().Assembly.GetName().Version; return version.Major * 100 + version.Minor; } }
+        string IEngine.SerialNumber { get { throw Com.NotImplemented(); } }
+        IntPtr IEngine.WindowHandle { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        string IEngine.ProductName { get { return productName; } set { productName = value ?? ""; } }
+        int IEngine.TimeOut { get { return timeOut; } set { timeOut = value; } }
+        IDocuments IEngine.Documents { get { return documents; } }
+        IModuleInfos IEngine.ModuleInfos { get { throw Com.NotImplemented(); } }
+        IUILanguages IEngine.UILanguages { get { throw Com.NotImplemented(); } }
+        IScanners IEngine.Scanners { get { throw Com.NotImplemented(); } }
+        IConverters IEngine.Converters { get { return converters; } }
+        IVerticalDictionaries IEngine.VerticalDictionaries { get { throw Com.NotImplemented(); } }
+        IRecognitionLanguages IEngine.RecognitionLanguages { get { throw Com.NotImplemented(); } }
+        ISpellLanguages IEngine.SpellLanguages { get { throw Com.NotImplemented(); } }
+        IBarcodeTypes IEngine.BarcodeTypes { get { throw Com.NotImplemented(); } }
+        IImageFiles IEngine.ImageFiles { get { throw Com.NotImplemented(); } }
+        IMemoryBitmaps IEngine.MemoryBitmaps { get { throw Com.NotImplemented(); } }
+        LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        IUDManager IEngine.UDManager { get { throw Com.NotImplemented(); } }
+        ISettingManager IEngine.SettingManager { get { throw Com.NotImplemented(); } }
+        void IEngine.SetDialogFolderPath(DIALOG_FOLDER Type, string Path) { throw Com.NotImplemented(); }
+        string IEngine.GetDialogFolderPath(DIALOG_FOLDER Type) { throw Com.NotImplemented(); }
+        int IEngine.ProcessID { get { return System.Diagnostics.Process.GetCurrentProcess().Id; } }
+        void IEngine.Init(string CompanyName, string ProductName, string OEMLicenseFileName, string OEMLicenseKey)
+        {
+            if (!string.IsNullOrEmpty(OEMLicenseFileName) || !string.IsNullOrEmpty(OEMLicenseKey))
+                throw Com.LicenseRefused();
+            productName = ProductName ?? "";
+        }
+        void IEngine.SetDefaults() { throw Com.NotImplemented(); }
+        void IEngine.SaveSettings(string FileName) { throw Com.NotImplemented(); }
+        void IEngine.LoadSettings(string FileName) { throw Com.NotImplemented(); }
+        void IEngine.LoadLicenseFile(string FileName, int OEMID, int OEMPW) { throw Com.LicenseRefused(); }
+        bool IEngine.IsMultiPageFormat(IMF_FORMAT ImgFileFormat) { throw Com.NotImplemented(); }
+        string IEngine.GetErrorInfo(int Error, out string Name)
+        {
+            Name = Enum.IsDefined(typeof(RECERR), Error) ? ((RECERR)Error).ToString() : "0x" + Error.ToString("X8");
+            return new COMException(null, Error).Message;
+        }
+        IWFDescInfo IEngine.GetWFFileInfo(string FileName) { throw Com.NotImplemented(); }
+        ILinks IEngine.Links(LINKTYPE Type) { throw Com.NotImplemented(); }
+        IWFDescInfo IEngine.GetEmptyWFInfo() { throw Com.NotImplemented(); }
+    }
+}

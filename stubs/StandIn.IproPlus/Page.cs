@@ -1,0 +1,102 @@
+/*
+ * Stand-in for the OCR engine (a native COM server that these machines lack): the Page object.
+ * Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
+ */
+namespace StandIn.IproPlus
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using Normenex.JalveRix.CSDK.IproPlus;
+
+    internal class Page : IPage
+    {
+        readonly Engine engine;
+        readonly Document document;
+        internal readonly string ImageFile;
+        internal bool recognized;
+        string text;
+
+        public Page(Engine engine, Document document, string imageFile, bool recognized)
+        {
+            this.engine = engine;
+            this.document = document;
+            ImageFile = imageFile;
+            if (recognized)
+                ((IPage)this).Recognize();
+        }
+
+        /// <summary>
+        /// The recognized text; empty until the page is recognized.
+        /// </summary>
+        internal string Text
+        {
+            get { return recognized ? text : ""; }
+        }
+
+        int IPage.PageNumber { get { return document.pages.items.IndexOf(this) + 1; } }
+        bool IPage.Active { get { throw Com.NotImplemented(); } }
+        bool IPage.Preprocessed { get { throw Com.NotImplemented(); } }
+        bool IPage.Recognized { get { return recognized; } }
+        IImage IPage.Image { get { throw Com.NotImplemented(); } }
+        IUserZones IPage.UserZones { get { throw Com.NotImplemented(); } }
+        IOCRZones IPage.OCRZones { get { throw Com.NotImplemented(); } }
+        IStatistics IPage.Statistics { get { throw Com.NotImplemented(); } }
+        IEngine IPage.Engine { get { return engine; } }
+        IDocument IPage.Document { get { return document; } }
+        int IPage.FrameCount { get { throw Com.NotImplemented(); } }
+        ICharacters IPage.Characters(object OCRZoneIndex, object CellNumber) { throw Com.NotImplemented(); }
+        IPROCHARACTER[] IPage.CharacterArray(object OCRZoneIndex, object CellNumber) { throw Com.NotImplemented(); }
+        bool IPage.Selected { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        string IPage.Note { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        bool IPage.FindAdditionalZones { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        void IPage.SaveImage(string FileName, IMF_FORMAT Format, IMAGEINDEX IMAGEINDEX, bool Append) { throw Com.NotImplemented(); }
+        void IPage.SaveImageArea(string FileName, IMF_FORMAT Format, ref IPRORECT Rect, IMAGEINDEX IMAGEINDEX, bool Append) { throw Com.NotImplemented(); }
+        IRemovedLines IPage.RemoveLines() { throw Com.NotImplemented(); }
+        void IPage.ImagePreprocess() { throw Com.NotImplemented(); }
+        void IPage.ApplyPreprocessTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
+        void IPage.ApplyZoneTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
+        void IPage.ApplyFormTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
+        void IPage.SaveFormTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
+        ZONETYPE IPage.RecommendUserZone(int x, int y, out IPRORECT Rect) { throw Com.NotImplemented(); }
+        void IPage.LocateZones() { throw Com.NotImplemented(); }
+        void IPage.CreateFormTemplate() { throw Com.NotImplemented(); }
+        /// <summary>
+        /// Recognition stand-in: the text of the page is the .txt file of the same name beside its image
+        /// file; a page without one holds no text.
+        /// </summary>
+        void IPage.Recognize()
+        {
+            string textFile = Path.ChangeExtension(ImageFile, ".txt");
+            text = File.Exists(textFile) ? File.ReadAllText(textFile).Replace("\r\n", "\n").TrimEnd('\n') : "";
+            recognized = true;
+            document.Changed();
+        }
+        void IPage.ConvertResults(string FileName, IConverter Converter)
+        {
+            if (string.IsNullOrEmpty(FileName))
+                throw Com.InvalidArgument("FileName");
+            ((Converter)(Converter ?? engine.DefaultConverter)).Write(FileName, new List<string> { Text });
+        }
+        void IPage.CDRemove(CD_TYPE Type, string Name) { throw Com.NotImplemented(); }
+        int IPage.CDCount(CD_TYPE Type) { throw Com.NotImplemented(); }
+        string IPage.CDName(CD_TYPE Type, int Index) { throw Com.NotImplemented(); }
+        void IPage.CDSetData(CD_TYPE Type, string Name, object Data) { throw Com.NotImplemented(); }
+        object IPage.CDGetData(CD_TYPE Type, string Name) { throw Com.NotImplemented(); }
+        void IPage.CopyPage(IDocument Document, object PageIndex) { throw Com.NotImplemented(); }
+        void IPage.MovePage(IDocument Document, object PageIndex) { throw Com.NotImplemented(); }
+        void IPage.DetectFillingMethod() { throw Com.NotImplemented(); }
+        void IPage.DetectDropoutColorWeights(out int WRed, out int WGreen, out int WBlue, ref IPRORECT Rect, IMAGEINDEX CSImgIndex) { throw Com.NotImplemented(); }
+        IPROFRAME IPage.GetFrameInfo(int Index, IMAGEINDEX Image) { throw Com.NotImplemented(); }
+        void IPage.ConvertToDirectTXT(string FileName, DTXTOUTPUTFORMATS Format) { throw Com.NotImplemented(); }
+        bool IPage.KeepZoneOrder { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        bool IPage.Bookmarked { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        int IPage.State { get { throw Com.NotImplemented(); } }
+        int IPage.UniqueID { get { throw Com.NotImplemented(); } }
+        IBackgroundZones IPage.BackgroundZones { get { throw Com.NotImplemented(); } }
+        PREPROCINFO IPage.PreprocessInfo { get { throw Com.NotImplemented(); } }
+        LANGUAGES[] IPage.Language { get { throw Com.NotImplemented(); } }
+    }
+}

@@ -1,0 +1,133 @@
+/*
+ * Jobs of part 001 through the wrapper, as the example joins them: the engine from the SDK
+ * directory, documents with pages from image files, recognition and export through converters.
+ */
+namespace Normenex.JalveRixSDK.Tests
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using Normenex.JalveRix.CSDK.IproPlus;
+    using Xunit;
+
+    public class EngineTests
+    {
+        static Document NewDocument(Engine engine)
+        {
+            Documents documents;
+            Document document;
+            engine.GetDocuments(out documents);
+            documents.Add(out document);
+            return document;
+        }
+
+        [Fact]
+        public void EngineStartsFromTheSdkDirectoryAndKeepsItsLicenceCheck()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                engine.Init("", "Tests");
+                Assert.Equal("Tests", engine.ProductName);
+                Assert.Throws<COMException>(() => engine.LoadLicenseFile("licence.lcx", 1, 2));
+                Assert.Throws<COMException>(() => engine.Init("", "", "", "a key"));
+            }
+        }
+
+        [Fact]
+        public void MissingSdkDirectoryGivesTheWrappersError()
+        {
+            AssemblyDirectory.Path = Path.Combine(Sdk.Directory, "missing");
+            try
+            {
+                COMException error = Assert.Throws<COMException>(() => new Engine());
+                Assert.Equal(unchecked((int)0x80040154), error.ErrorCode);
+            }
+            finally
+            {
+                AssemblyDirectory.Path = Sdk.Directory;
+            }
+        }
+
+        [Fact]
+        public void DocumentIsSavedAndLoadedAgainWithItsEvents()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Page page;
+                document.LoadImage(Sdk.Data("page1.png"), -1, -1, out page);
+                document.Title = "Invoices";
+                List<string> seen = new List<string>();
+                Document.DocumentSavedHandler saved = (d, id) => seen.Add("saved " + id);
+                document.OnDocumentSaved += saved;
+                document.OnDocumentLoaded += (d, id) => seen.Add("loaded " + id);
+                string file = Path.Combine(Path.GetTempPath(), "jalverix-tests.doc");
+                document.Save(file);
+                document.OnDocumentSaved -= saved;
+                document.Save(file);
+
+                Document loaded = NewDocument(engine);
+                loaded.Open(file);
+                Pages pages;
+                loaded.GetPages(out pages);
+                Assert.Equal(1, pages.Count);
+                Assert.Equal("Invoices", loaded.Title);
+                Assert.Equal(file, document.FileName);
+                Assert.False(document.Modified);
+                Assert.Equal(new[] { "saved " + document.UniqueID }, seen);
+                document.OnDocumentLoaded += (d, id) => seen.Add("loaded again");
+                document.Open(file);
+                Assert.Contains("loaded again", seen);
+            }
+        }
+
+        [Fact]
+        public void PagesAreRecognizedFromTheirImagesAndExportedThroughConverters()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Page first, second;
+                document.LoadImage(Sdk.Data("page1.png"), -1, -1, out first);
+                document.LoadImage(Sdk.Data("page2.png"), -1, -1, out second);
+                Assert.False(second.Recognized);
+                document.Recognize();
+                Assert.True(first.Recognized);
+                Assert.Equal(2, second.PageNumber);
+
+                Converters converters;
+                Converter html;
+                engine.GetConverters(out converters);
+                converters.GetItem("HTML", out html);
+                string text = Path.Combine(Path.GetTempPath(), "jalverix-tests.txt");
+                string page = Path.Combine(Path.GetTempPath(), "jalverix-tests.html");
+                document.ConvertResults(text);
+                document.ConvertResults(page, html, 1);
+                Assert.Equal("Invoice 1024\nTotal due: 80 EUR\fThank you for your order\nPayment within 30 days", File.ReadAllText(text));
+                Assert.Contains("<p>Payment within 30 days</p>", File.ReadAllText(page));
+                Assert.DoesNotContain("Invoice", File.ReadAllText(page));
+            }
+        }
+
+        [Fact]
+        public void BadArgumentsComeBackAsTheEnginesErrors()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Page page;
+                Pages pages;
+                Converters converters;
+                Converter converter;
+                Assert.Throws<FileNotFoundException>(() => document.LoadImage(Sdk.Data("missing.png"), -1, -1, out page));
+                document.GetPages(out pages);
+                Assert.Equal(0, pages.Count);
+                Assert.Throws<COMException>(() => pages.GetItem(0, out page));
+                engine.GetConverters(out converters);
+                Assert.Throws<COMException>(() => converters.GetItem("Spreadsheet", out converter));
+                Assert.Throws<COMException>(() => document.Save());
+            }
+        }
+    }
+}
