@@ -32,11 +32,12 @@ namespace Normenex.JalveRixSDK.Tests
         public override void Run()
         {
             Document.Recognize();
-            string text = Path.GetTempFileName();
-            Document.ConvertResults(text);
+            string file = Path.GetTempFileName();
+            Document.ConvertResults(file);
+            string text = File.ReadAllText(file);
             string word = (string)XElement.Attribute("word");
-            responseFile = Path.ChangeExtension(text, ".count");
-            File.WriteAllText(responseFile, File.ReadAllText(text).Split(' ', '\n', '\f').Length + " words, " + File.ReadAllText(text).Split(new[] { word }, StringSplitOptions.None).Length.ToString() + " parts");
+            responseFile = Path.ChangeExtension(file, ".count");
+            File.WriteAllText(responseFile, text.Split(' ', '\n', '\f').Length + " words, " + text.Split(new[] { word }, StringSplitOptions.None).Length + " parts");
             if (Done != null)
                 Done();
         }

@@ -30,7 +30,8 @@ namespace StandIn.IproPlus
         {
             get
             {
-                Converter found = Index is string ? items.Find(c => c.Name == (string)Index) : (Convert.ToInt32(Index) >= 0 && Convert.ToInt32(Index) < items.Count ? items[Convert.ToInt32(Index)] : null);
+                int position = Index is string ? -1 : Convert.ToInt32(Index);
+                Converter found = Index is string ? items.Find(c => c.Name == (string)Index) : (position >= 0 && position < items.Count ? items[position] : null);
                 if (found == null)
                     throw Com.InvalidArgument("Index");
                 return found;
