@@ -9,7 +9,7 @@ namespace Normenex.JalveRixSDK.Tests
     using System.IO;
     using System.Runtime.InteropServices;
     using Normenex.JalveRix.CSDK.IproPlus;
-    using StandIn.OCRService;
+    using OCRService = StandIn.OCRService.OCRService;
     using Xunit;
 
     /// <summary>An XML node as the service hands it in: late bound, with an xml property.</summary>

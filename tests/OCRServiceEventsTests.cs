@@ -6,7 +6,7 @@ namespace Normenex.JalveRixSDK.Tests
     using System;
     using System.Collections.Generic;
     using Normenex.JalveRix.CSDK.IproPlus;
-    using StandIn.OCRService;
+    using OCRService = StandIn.OCRService.OCRService;
     using Xunit;
 
     public class OCRServiceEventsTests

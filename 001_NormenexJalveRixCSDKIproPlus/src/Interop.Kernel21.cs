@@ -706,7 +706,9 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         PROPERTYCATEGORY_LANGUAGE = 3,
         PROPERTYCATEGORY_CODEPAGE = 2,
         PROPERTYCATEGORY_DISTANCE = 1,
-        PROPERTYCATEGORY_GENERAL = 0
+        PROPERTYCATEGORY_GENERAL = 0,
+        /// <summary>No category read from the engine (the job designer's default).</summary>
+        PROPERTYCATEGORY_NONE = -1
     }
 
     [Guid("FCA09A4C-2781-4105-BCED-6BC2D9B496D0")]
@@ -717,7 +719,14 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         PROPERTY_DOUBLE = 4,
         PROPERTY_LONG = 3,
         PROPERTY_STRING = 2,
-        PROPERTY_BOOL = 1
+        PROPERTY_BOOL = 1,
+        // The names the job designer uses for the same types.
+        PROPERTYTYPE_ITEM = PROPERTY_GROUP,
+        PROPERTYTYPE_ENUM = PROPERTY_ENUM,
+        PROPERTYTYPE_DOUBLE = PROPERTY_DOUBLE,
+        PROPERTYTYPE_INT = PROPERTY_LONG,
+        PROPERTYTYPE_STRING = PROPERTY_STRING,
+        PROPERTYTYPE_BOOL = PROPERTY_BOOL
     }
 
     /// <summary>

@@ -6,6 +6,7 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Normenex.JalveRixSDK.Tests")]
+[assembly: InternalsVisibleTo("StandIn.OCRService")]
 
 namespace Normenex.JalveRix.CSDK.IproPlus
 {

@@ -4,7 +4,6 @@
  */
 namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
 {
-    using System.Activities.Presentation.Properties;
     using System.Activities.Presentation.View;
     using System.Windows;
 

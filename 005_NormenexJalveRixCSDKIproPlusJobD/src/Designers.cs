@@ -3,14 +3,14 @@
  * TestJobItemDesigner show an item with the common job item look; JobSequenceDesigner shows a job
  * as a drop list of its activities. ValidationMessage is the error sign a designer shows: Init
  * binds it to the designer's activity and shows it, with the validation messages as its tool tip,
- * whenever the designer's ValidationService reports errors or warnings for that activity.
+ * whenever a property of that activity changes and validation reports errors or warnings.
  */
 namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
 {
     using System;
     using System.Activities;
     using System.Activities.Presentation;
-    using System.Activities.Presentation.Validation;
+    using System.Activities.Validation;
     using System.Linq;
     using System.Windows;
     using System.Windows.Controls;
@@ -57,16 +57,15 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
         {
             this.designer = designer;
             this.Name = name;
-            ValidationService service = designer.Context == null ? null : designer.Context.Services.GetService<ValidationService>();
-            if (service != null)
+            if (designer.ModelItem != null)
             {
-                service.ValidationCompleted -= this.OnValidationCompleted;
-                service.ValidationCompleted += this.OnValidationCompleted;
+                designer.ModelItem.PropertyChanged -= this.OnPropertyChanged;
+                designer.ModelItem.PropertyChanged += this.OnPropertyChanged;
             }
             this.Update();
         }
 
-        private void OnValidationCompleted(object sender, EventArgs e)
+        private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             this.Update();
         }

@@ -1,4 +1,3 @@
-using Normenex.JalveRix.CSDK.ObjectModel;
 using Normenex.JalveRix.CSDK.IproPlus.JobService;
 using System;
 using System.ComponentModel;

@@ -61,7 +61,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
                 if (client == null)
                 {
                     JobServiceClient created = new JobServiceClient() { Service = new OCRService(), Jobs = localjobs };
-                    created.Service.Done += created.OnDone;
+                    created.Service.add_Done(created.OnDone);
                     client = created;
                 }
                 return client;

@@ -187,7 +187,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
         /// </summary>
         public ZoneRectangle()
         {
-            Coordinates = IMAGEINDEX.ORIGINAL;
+            Coordinates = IMAGEINDEX.II_ORIGINAL;
             Page        = new Index();
         }
 
@@ -501,7 +501,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
        /// </summary>
        public IndexedZone()
         {
-            Coordinates = IMAGEINDEX.ORIGINAL;
+            Coordinates = IMAGEINDEX.II_ORIGINAL;
             Page        = new Index();
             Index       = new Index();
         }
@@ -742,7 +742,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
 
         public NamedZone()
         {
-            Coordinates = IMAGEINDEX.ORIGINAL;
+            Coordinates = IMAGEINDEX.II_ORIGINAL;
             Page        = new Index();
         }
 

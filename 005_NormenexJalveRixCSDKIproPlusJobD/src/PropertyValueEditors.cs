@@ -4,7 +4,7 @@
  * open a file dialog (using the property's FileBrowserEditor attribute), a text view of the
  * item's generated or resulting XML, a list of run-time errors, or a collection editor.
  */
-namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
+namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
 {
     using System;
     using System.Activities.Presentation.Converters;
@@ -16,7 +16,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
     using System.Windows;
     using System.Windows.Controls;
     using Forms = System.Windows.Forms;
-    using Normenex.JalveRix.CSDK.IproPlus.JobDesign;
+    using Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn;
 
     internal static class PropertyValueEditorHelper
     {

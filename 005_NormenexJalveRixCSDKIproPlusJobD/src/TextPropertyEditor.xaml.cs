@@ -102,7 +102,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
             {
                 text = (String)text.Clone();
             }
-            Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.PersistText pt = null;
+            Normenex.JalveRix.CSDK.IproPlus.JobDesign.PersistText pt = null;
             string caption = null;
             // Each text kind pairs its persistence class with the editor stored in application
             // settings and a dialog caption.

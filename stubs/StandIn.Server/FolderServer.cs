@@ -9,6 +9,7 @@
 namespace Normenex.JalveRix.Server.ClientBase
 {
     using System;
+    using System.Collections;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
@@ -142,7 +143,7 @@ namespace Normenex.JalveRix.Server.ClientBase
                     Directory.CreateDirectory(work);
                     List<FileDescription> files = description.FileDescriptions.Where(file => file.DocumentId == document && file.FileType != FileTypes.RequestXml).OrderBy(file => file.FileIndex).ToList();
 
-                    List<XAttribute> inputs = item.XPathEvaluate(".//Input/@value").Cast<XAttribute>().ToList();
+                    List<XAttribute> inputs = ((IEnumerable)item.XPathEvaluate(".//Input/@value")).Cast<XAttribute>().ToList();
                     List<FileDescription> uploadedinputs = files.Where(file => file.FileType == FileTypes.Input).ToList();
                     for (int i = 0; i < inputs.Count && i < uploadedinputs.Count; i++)
                         inputs[i].Value = Place(upload, uploadedinputs[i].FileIndex, work, inputs[i].Value);
@@ -150,11 +151,11 @@ namespace Normenex.JalveRix.Server.ClientBase
                     Replace(item, "SP_ATM_TEMPFILENAME", files.FirstOrDefault(file => file.FileType == FileTypes.FormTemplate || file.FileType == FileTypes.InitAnnotation), upload, work);
                     Replace(item, "SP_CLS_PROJECT", files.FirstOrDefault(file => file.FileType == FileTypes.ClassificationProject), upload, work);
 
-                    foreach (XAttribute output in item.XPathEvaluate(".//Output/@value").Cast<XAttribute>())
+                    foreach (XAttribute output in ((IEnumerable)item.XPathEvaluate(".//Output/@value")).Cast<XAttribute>())
                         output.Value = Path.Combine(work, Guid.NewGuid().ToString("N") + Path.GetExtension(output.Value));
 
                     string response = Path.Combine(work, Guid.NewGuid().ToString("N") + ".xml");
-                    XAttribute outputxml = item.XPathEvaluate(".//OutputXML/@value").Cast<XAttribute>().FirstOrDefault();
+                    XAttribute outputxml = ((IEnumerable)item.XPathEvaluate(".//OutputXML/@value")).Cast<XAttribute>().FirstOrDefault();
                     if (outputxml != null)
                         outputxml.Value = response;
                     else
@@ -177,7 +178,7 @@ namespace Normenex.JalveRix.Server.ClientBase
                         continue;
                     results.Add(new FileDescription() { FileIndex = results.Count, FileType = FileTypes.ResponseXml, DocumentId = i });
                     urls.Add(responses[i]);
-                    foreach (XAttribute output in XDocument.Load(responses[i]).Root.XPathEvaluate(".//JobResult//Output/@file").Cast<XAttribute>())
+                    foreach (XAttribute output in ((IEnumerable)XDocument.Load(responses[i]).Root.XPathEvaluate(".//JobResult//Output/@file")).Cast<XAttribute>())
                     {
                         if (!File.Exists(output.Value))
                             break;
@@ -207,7 +208,7 @@ namespace Normenex.JalveRix.Server.ClientBase
 
         private static void Replace(XElement item, string parametername, FileDescription file, string upload, string work)
         {
-            XAttribute value = item.XPathEvaluate(string.Format(".//Parameter[@parametername = \"{0}\"]/@value", parametername)).Cast<XAttribute>().FirstOrDefault();
+            XAttribute value = ((IEnumerable)item.XPathEvaluate(string.Format(".//Parameter[@parametername = \"{0}\"]/@value", parametername))).Cast<XAttribute>().FirstOrDefault();
             if (value != null && file != null)
                 value.Value = Place(upload, file.FileIndex, work, value.Value);
         }

@@ -830,7 +830,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
                         // Settings.Default.AutoCreate is read while the IL is emitted, not when
                         // objects are built. Either every instance starts with sub-objects or
                         // every instance starts with nulls, until the types are emitted again.
-                        if (Settings.Default.AutoCreate)
+                        if (BuiltIn.Properties.Settings.Default.AutoCreate)
                             ilconstructor.Emit(OpCodes.Newobj, converterpropertytype.GetConstructor(new Type[] { }));
                         else
                             ilconstructor.Emit(OpCodes.Ldnull);
@@ -876,7 +876,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
             {
                 // Names the engine cannot resolve are skipped, and the rewrite at the end removes
                 // them from Settings.
-                foreach (string conv in Settings.Default.Converters)
+                foreach (string conv in BuiltIn.Properties.Settings.Default.Converters)
                 {
                     Converter cconv = null;
                     try
@@ -912,7 +912,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
                 if (AmongConverterList.Count == 0)
                 {
                     // If totally no converter configured, we try to use the default value, normally happens by first open Job Editor
-                    XmlReader reader = XmlReader.Create(new StringReader((string)Settings.Default.Properties["Converters"].DefaultValue));
+                    XmlReader reader = XmlReader.Create(new StringReader((string)BuiltIn.Properties.Settings.Default.Properties["Converters"].DefaultValue));
                     // The setting's declared default is XML for a StringCollection, so it is
                     // deserialized before use.
                     XmlSerializer serializer = new XmlSerializer(typeof(StringCollection));
@@ -1025,7 +1025,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
                         // Same AutoCreate choice as in CreateClass: a new converter object or null
                         // for every instance.
                         ilconstructor.Emit(OpCodes.Ldarg_0);
-                        if (Settings.Default.AutoCreate)
+                        if (BuiltIn.Properties.Settings.Default.AutoCreate)
                             ilconstructor.Emit(OpCodes.Newobj, constructorbuilder);
                         else
                             ilconstructor.Emit(OpCodes.Ldnull);
@@ -1050,9 +1050,9 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
 
             // Settings is rewritten with only the names that resolved; if the default list was
             // used, those names are saved from now on.
-            Settings.Default.Converters.Clear();
-            Settings.Default.Converters.AddRange(AmongConverterList.ToArray());
-            Settings.Default.Save();
+            BuiltIn.Properties.Settings.Default.Converters.Clear();
+            BuiltIn.Properties.Settings.Default.Converters.AddRange(AmongConverterList.ToArray());
+            BuiltIn.Properties.Settings.Default.Save();
 
         }
 
