@@ -8,9 +8,12 @@ namespace Normenex.JalveRixSDK.Tests
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
+    using System.Drawing;
     using System.Globalization;
     using System.IO;
     using System.Threading;
+    using System.Xml.Linq;
+    using Normenex.JalveRix.CSDK.IproPlus;
     using Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn;
     using Xunit;
 
@@ -75,6 +78,28 @@ namespace Normenex.JalveRixSDK.Tests
             Assert.Equal("Unknown", converter.ConvertTo(context, CultureInfo.InvariantCulture, WORKFLOWTYPE.CWFF_UNKNOWN, typeof(string)));
             Assert.Equal(steps, converter.ConvertFrom(context, CultureInfo.InvariantCulture, "export, LOAD,Recognize"));
             Assert.ThrowsAny<Exception>(() => converter.ConvertFrom(context, CultureInfo.InvariantCulture, "Load, Print"));
+        }
+
+        [Fact]
+        public void ZoneXmlLoadsBackWhatWasStoredAndRefusesBadValues()
+        {
+            Zone zone = new Zone() { Name = "Total", Rectangle = new Rectangle(10, 20, 100, 50), Type = ZONETYPE.WT_TABLE, Method = FILLINGMETHOD.FM_OMNIFONT, Module = RECOGNITIONMODULE.RM_ASIAN, Page = new Index(2), Unit = UNITTYPE.MILLIMETER };
+            int? inputfileindex = null;
+            XElement xml = zone.Store(ref inputfileindex);
+
+            Zone loaded = new Zone();
+            loaded.Load(xml);
+
+            Assert.Equal(new object[] { "Total", zone.Rectangle, ZONETYPE.WT_TABLE, FILLINGMETHOD.FM_OMNIFONT, RECOGNITIONMODULE.RM_ASIAN, 2, UNITTYPE.MILLIMETER, IMAGEINDEX.II_ORIGINAL },
+                new object[] { loaded.Name, loaded.Rectangle, loaded.Type, loaded.Method, loaded.Module, loaded.Page.Value, loaded.Unit, loaded.Coordinates });
+            xml.SetAttributeValue("value", "1");
+            loaded.Load(xml);
+            Assert.Equal(ZONETYPE.WT_TABLE, loaded.Type);
+            xml.SetAttributeValue("value", "99");
+            Assert.Equal("Invalid ZONETYPE value", Assert.ThrowsAny<Exception>(() => loaded.Load(xml)).Message);
+            xml.SetAttributeValue("value", "WT_TABLE");
+            xml.Element("Page").Remove();
+            Assert.Equal("Missing attribute: Page/@value", Assert.ThrowsAny<Exception>(() => loaded.Load(xml)).Message);
         }
 
         private class Context : ITypeDescriptorContext

@@ -596,7 +596,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
   }
 
   /// <summary>
-  /// Implicit values run from 0 to 8, with WT_AUTO at 3, so the numeric order of these members must
+  /// Implicit values run from 0 to 9, with WT_AUTO at 3, so the numeric order of these members must
   /// be preserved.
   /// </summary>
   public enum ZONETYPE : int
