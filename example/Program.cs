@@ -1,7 +1,8 @@
 /*
  * The example: creates the engine from the SDK directory (this program's folder), adds a page
- * for each image file named on the command line, recognizes them, prints their text and exports
- * the document through the first converter to a file in the temporary folder.
+ * for each image file named on the command line, recognizes them, prints their text, zones and
+ * character counts, the document's statistics and where the word "total" stands, and exports the
+ * document through the first converter to a file in the temporary folder.
  */
 namespace Normenex.JalveRixSDK.Example
 {
@@ -43,7 +44,25 @@ namespace Normenex.JalveRixSDK.Example
                         string text = Path.Combine(Path.GetTempPath(), "example-page.txt");
                         page.ConvertResults(text);
                         Console.WriteLine(File.ReadAllText(text));
+                        OCRZones zones;
+                        Characters characters;
+                        page.GetOCRZones(out zones);
+                        page.Characters(Type.Missing, Type.Missing, out characters);
+                        foreach (OCRZone zone in zones)
+                        {
+                            IPRORECT rect = zone.BoundingRect;
+                            Console.WriteLine("  {0} zone at ({1},{2})-({3},{4})", zone.Type, rect.left, rect.top, rect.right, rect.bottom);
+                        }
+                        Console.WriteLine("  {0} characters", characters.Count);
                     }
+                    Statistics statistics;
+                    document.GetStatistics(out statistics);
+                    Console.WriteLine("{0} words, {1} characters, {2} zones", statistics.WordNum, statistics.CharNum, statistics.ZoneNum);
+                    SearchText search;
+                    FINDTEXTCONTEXT context;
+                    document.GetFindText(0, 0, "total", FINDTEXTFLAG.FTF_WHOLEWORD, 0, out search);
+                    string hit = search.Text(out context);
+                    Console.WriteLine(context.Page < 0 ? "\"total\" not found" : string.Format("\"{0}\" found on page {1} at {2}", hit, context.Page + 1, context.Position));
                     Converters converters;
                     Converter converter;
                     engine.GetConverters(out converters);

@@ -111,6 +111,55 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void RecognizedPagesGiveZonesCharactersStatisticsAndSearchHits()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Page first, second;
+                document.LoadImage(Sdk.Data("page1.png"), -1, -1, out first);
+                document.LoadImage(Sdk.Data("page2.png"), -1, -1, out second);
+                document.Recognize();
+                System.Drawing.Size size;
+                using (System.Drawing.Image image = System.Drawing.Image.FromFile(Sdk.Data("page1.png")))
+                    size = image.Size;
+
+                OCRZones zones;
+                OCRZone zone;
+                first.GetOCRZones(out zones);
+                zones.GetItem(0, out zone);
+                Assert.Equal(1, zones.Count);
+                Assert.Equal(new IPRORECT { right = size.Width / 17 * 17, bottom = size.Height / 2 * 2 }, zone.BoundingRect);
+                Characters characters;
+                Character character;
+                first.Characters(0, Type.Missing, out characters);
+                characters.GetItem(12, out character);
+                Assert.Equal(29, characters.Count);
+                Assert.Equal('T', (char)character.Code);
+                Assert.Equal(size.Height / 2, character.Rect.top);
+                Assert.Throws<COMException>(() => first.Characters(Type.Missing, 1, out characters));
+
+                Statistics statistics;
+                document.GetStatistics(out statistics);
+                Assert.Equal(new[] { 15, 2, 0 }, new[] { statistics.WordNum, statistics.ZoneNum, statistics.RejectedCharNum });
+
+                SearchText search;
+                FINDTEXTCONTEXT context;
+                document.GetFindText(0, 0, new[] { "eur", "days" }, FINDTEXTFLAG.FTF_WHOLEWORD, 4, out search);
+                Assert.Equal(" 80 EUR", search.Text(out context));
+                Assert.Equal(new[] { 0, 27, 4, 3 }, new[] { context.Page, context.Position, context.TextStart, context.TextLen });
+                search.Next();
+                Assert.Equal(" 30 days", search.Text(out context));
+                Assert.Equal(1, context.Page);
+                search.Next();
+                Assert.Equal("", search.Text(out context));
+                Assert.Equal(-1, context.Page);
+                document.GetFindText(0, 0, "in", FINDTEXTFLAG.FTF_WHOLEWORD, 0, out search);
+                Assert.Equal("", search.Text(out context));
+            }
+        }
+
+        [Fact]
         public void BadArgumentsComeBackAsTheEnginesErrors()
         {
             using (Engine engine = Sdk.CreateEngine())

@@ -55,7 +55,7 @@ namespace StandIn.IproPlus
         IEngine IDocument.Engine { get { return engine; } }
         IPages IDocument.Pages { get { return pages; } }
         IPage IDocument.ActivePage { get { throw Com.NotImplemented(); } }
-        IStatistics IDocument.Statistics { get { throw Com.NotImplemented(); } }
+        IStatistics IDocument.Statistics { get { return new Statistics(engine, this, pages.items); } }
         IRecognitionLanguages IDocument.RecognitionLanguages { get { throw Com.NotImplemented(); } }
         IVerticalDictionaries IDocument.VerticalDictionaries { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IDocument.BarcodeTypes { get { throw Com.NotImplemented(); } }
@@ -196,7 +196,10 @@ namespace StandIn.IproPlus
         }
         void IDocument.ProcessPages(object Images, string OutputFileName, IConverter Converter) { throw Com.NotImplemented(); }
         void IDocument.SaveImages(string FileName, IMF_FORMAT Format, object MultiPage, object Range, object NumberingBase, object NumberingDigits, object IMAGEINDEX) { throw Com.NotImplemented(); }
-        ISearchText IDocument.GetFindText(int Page, int Position, object WordList, FINDTEXTFLAG Flags, int WordEnvLen) { throw Com.NotImplemented(); }
+        ISearchText IDocument.GetFindText(int Page, int Position, object WordList, FINDTEXTFLAG Flags, int WordEnvLen)
+        {
+            return new SearchText(pages.items, Page, Position, WordList, Flags, WordEnvLen);
+        }
         void IDocument.ApplyFormTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }
         void IDocument.ApplyPreprocessTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }
         void IDocument.ApplyZoneTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }

@@ -8,6 +8,8 @@ namespace StandIn.IproPlus
     using System.Collections;
     using System.Collections.Generic;
     using System.IO;
+    using System.Diagnostics;
+    using System.Reflection;
     using System.Runtime.InteropServices;
     using Normenex.JalveRix.CSDK.IproPlus;
 
@@ -18,6 +20,8 @@ namespace StandIn.IproPlus
         internal readonly string ImageFile;
         internal bool recognized;
         string text;
+        internal Layout Layout;
+        internal int RecognitionTime, ImageLoadTime;
 
         public Page(Engine engine, Document document, string imageFile, bool recognized)
         {
@@ -42,12 +46,24 @@ namespace StandIn.IproPlus
         bool IPage.Recognized { get { return recognized; } }
         IImage IPage.Image { get { throw Com.NotImplemented(); } }
         IUserZones IPage.UserZones { get { throw Com.NotImplemented(); } }
-        IOCRZones IPage.OCRZones { get { throw Com.NotImplemented(); } }
-        IStatistics IPage.Statistics { get { throw Com.NotImplemented(); } }
+        IOCRZones IPage.OCRZones { get { return new OCRZones(this); } }
+        IStatistics IPage.Statistics { get { return new Statistics(engine, document, new List<Page> { this }); } }
         IEngine IPage.Engine { get { return engine; } }
         IDocument IPage.Document { get { return document; } }
         int IPage.FrameCount { get { throw Com.NotImplemented(); } }
-        ICharacters IPage.Characters(object OCRZoneIndex, object CellNumber) { throw Com.NotImplemented(); }
+        /// <summary>
+        /// The characters of the page, or of one of its OCR zones; the stand-in finds no table
+        /// cells.
+        /// </summary>
+        ICharacters IPage.Characters(object OCRZoneIndex, object CellNumber)
+        {
+            if (!(CellNumber == null || CellNumber is Missing))
+                throw Com.InvalidArgument("CellNumber");
+            if (Layout == null)
+                return new Characters(null, new int[0]);
+            OCRZone zone = new OCRZones(this).Selected(OCRZoneIndex);
+            return new Characters(Layout, zone == null ? Layout.Characters(0, Layout.Text.Length - 1) : Layout.Characters(zone.First, zone.Last));
+        }
         IPROCHARACTER[] IPage.CharacterArray(object OCRZoneIndex, object CellNumber) { throw Com.NotImplemented(); }
         bool IPage.Selected { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         string IPage.Note { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
@@ -69,8 +85,13 @@ namespace StandIn.IproPlus
         /// </summary>
         void IPage.Recognize()
         {
+            Stopwatch watch = Stopwatch.StartNew();
             string textFile = Path.ChangeExtension(ImageFile, ".txt");
             text = File.Exists(textFile) ? File.ReadAllText(textFile).Replace("\r\n", "\n").TrimEnd('\n') : "";
+            RecognitionTime = (int)watch.ElapsedMilliseconds;
+            watch.Restart();
+            Layout = new Layout(text, ImageFile);
+            ImageLoadTime = (int)watch.ElapsedMilliseconds;
             recognized = true;
             document.Changed();
         }
