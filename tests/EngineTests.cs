@@ -160,6 +160,44 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void ImageOperationsChangeTheCurrentImagesPixels()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Page page;
+                Image image;
+                ImageInfo info;
+                document.LoadImage(Sdk.Data("page1.png"), -1, -1, out page);
+                page.GetImage(out image);
+                image.ImageInfo(IMAGEINDEX.II_ORIGINAL, out info);
+                int width = info.Width, height = info.Height;
+                string saved = Path.Combine(Path.GetTempPath(), "jalverix-tests.png");
+                System.Drawing.Color corner;
+                using (System.Drawing.Bitmap original = new System.Drawing.Bitmap(Sdk.Data("page1.png")))
+                    corner = original.GetPixel(width - 1, 0);
+
+                image.Rotate(IMG_ROTATE.ROT_RIGHT);
+                image.ImageInfo(IMAGEINDEX.II_CURRENT, out info);
+                Assert.Equal(new[] { height, width }, new[] { info.Width, info.Height });
+                IPRORECT all = new IPRORECT { right = height, bottom = width };
+                image.Invert(ref all);
+                page.SaveImage(saved, IMF_FORMAT.FF_PNG);
+                using (System.Drawing.Bitmap result = new System.Drawing.Bitmap(saved))
+                    Assert.Equal(255 - corner.R, result.GetPixel(height - 1, width - 1).R);
+                Assert.Throws<COMException>(() => image.Convert2BW(IMG_CONVERSION.CNV_SET, 50, 256));
+                image.Convert2BW(IMG_CONVERSION.CNV_AUTO);
+                page.SaveImage(saved, IMF_FORMAT.FF_PNG);
+                using (System.Drawing.Bitmap result = new System.Drawing.Bitmap(saved))
+                    for (int x = 0; x < result.Width; x++)
+                        Assert.Contains(result.GetPixel(x, result.Height / 2).R, new[] { 0, 255 });
+                Assert.False(image.IsBlank());
+                image.Convert2BW(IMG_CONVERSION.CNV_SET, 50, 0);
+                Assert.True(image.IsBlank());
+            }
+        }
+
+        [Fact]
         public void BadArgumentsComeBackAsTheEnginesErrors()
         {
             using (Engine engine = Sdk.CreateEngine())

@@ -21,6 +21,7 @@ namespace StandIn.IproPlus
         internal bool recognized;
         string text;
         internal Layout Layout;
+        System.Drawing.Bitmap currentImage;
         internal int RecognitionTime, ImageLoadTime;
 
         public Page(Engine engine, Document document, string imageFile, bool recognized)
@@ -44,7 +45,19 @@ namespace StandIn.IproPlus
         bool IPage.Active { get { throw Com.NotImplemented(); } }
         bool IPage.Preprocessed { get { throw Com.NotImplemented(); } }
         bool IPage.Recognized { get { return recognized; } }
-        IImage IPage.Image { get { throw Com.NotImplemented(); } }
+        IImage IPage.Image { get { return new Image(this); } }
+
+        /// <summary>The current image: a copy of the image file that the image operations change.</summary>
+        internal System.Drawing.Bitmap CurrentImage
+        {
+            get
+            {
+                if (currentImage == null)
+                    using (System.Drawing.Bitmap original = new System.Drawing.Bitmap(ImageFile))
+                        currentImage = new System.Drawing.Bitmap(original);
+                return currentImage;
+            }
+        }
         IUserZones IPage.UserZones { get { throw Com.NotImplemented(); } }
         IOCRZones IPage.OCRZones { get { return new OCRZones(this); } }
         IStatistics IPage.Statistics { get { return new Statistics(engine, document, new List<Page> { this }); } }
@@ -68,7 +81,21 @@ namespace StandIn.IproPlus
         bool IPage.Selected { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         string IPage.Note { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         bool IPage.FindAdditionalZones { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
-        void IPage.SaveImage(string FileName, IMF_FORMAT Format, IMAGEINDEX IMAGEINDEX, bool Append) { throw Com.NotImplemented(); }
+        /// <summary>Writes the current or the original image as PNG, BMP, TIFF or JPEG.</summary>
+        void IPage.SaveImage(string FileName, IMF_FORMAT Format, IMAGEINDEX IMAGEINDEX, bool Append)
+        {
+            System.Drawing.Imaging.ImageFormat format = Format == IMF_FORMAT.FF_PNG ? System.Drawing.Imaging.ImageFormat.Png : Format == IMF_FORMAT.FF_BMP_NO ? System.Drawing.Imaging.ImageFormat.Bmp
+                : Format == IMF_FORMAT.FF_JPG ? System.Drawing.Imaging.ImageFormat.Jpeg : Format.ToString().StartsWith("FF_TIF") ? System.Drawing.Imaging.ImageFormat.Tiff : null;
+            if (format == null || Append)
+                throw Com.NotImplemented();
+            if (string.IsNullOrEmpty(FileName) || !(IMAGEINDEX == IMAGEINDEX.II_CURRENT || IMAGEINDEX == IMAGEINDEX.II_ORIGINAL))
+                throw Com.InvalidArgument(string.IsNullOrEmpty(FileName) ? "FileName" : "IMAGEINDEX");
+            if (IMAGEINDEX == IMAGEINDEX.II_ORIGINAL)
+                using (System.Drawing.Bitmap original = new System.Drawing.Bitmap(ImageFile))
+                    original.Save(FileName, format);
+            else
+                CurrentImage.Save(FileName, format);
+        }
         void IPage.SaveImageArea(string FileName, IMF_FORMAT Format, ref IPRORECT Rect, IMAGEINDEX IMAGEINDEX, bool Append) { throw Com.NotImplemented(); }
         IRemovedLines IPage.RemoveLines() { throw Com.NotImplemented(); }
         void IPage.ImagePreprocess() { throw Com.NotImplemented(); }

@@ -1,0 +1,161 @@
+/*
+ * Stand-in for the OCR engine (a native COM server that these machines lack): the Image object
+ * of a page and its ImageInfo. The original image is the page's file; the current image is a
+ * copy of it in memory that the operations change, pixel by pixel (System.Drawing): rotate and
+ * flip, invert a rectangle, convert to black and white at a threshold (the mean brightness when
+ * the conversion is automatic), and test for a blank page. Members that no job of the wrapper
+ * reaches answer E_NOTIMPL, as a COM server may.
+ */
+namespace StandIn.IproPlus
+{
+    using System;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Drawing;
+    using System.Drawing.Imaging;
+    using System.IO;
+    using System.Runtime.InteropServices;
+    using Normenex.JalveRix.CSDK.IproPlus;
+
+    internal class Image : IImage
+    {
+        readonly Page page;
+
+        public Image(Page page)
+        {
+            this.page = page;
+        }
+
+        Bitmap Current { get { return page.CurrentImage; } }
+
+        static int Brightness(Color color) { return (color.R * 299 + color.G * 587 + color.B * 114) / 1000; }
+
+        /// <summary>The part of the current image that a rectangle covers.</summary>
+        Rectangle Clip(IPRORECT rect)
+        {
+            return Rectangle.Intersect(Rectangle.FromLTRB(rect.left, rect.top, rect.right, rect.bottom), new Rectangle(Point.Empty, Current.Size));
+        }
+
+        IImageInfo IImage.ImageInfo(IMAGEINDEX Image)
+        {
+            if (Image == IMAGEINDEX.II_ORIGINAL)
+                using (Bitmap original = new Bitmap(page.ImageFile))
+                    return new ImageInfo(original);
+            if (Image != IMAGEINDEX.II_CURRENT)
+                throw Com.InvalidArgument("Image");
+            return new ImageInfo(Current);
+        }
+        bool IImage.Paletted(IMAGEINDEX Image) { throw Com.NotImplemented(); }
+        object IImage.Palette(IMAGEINDEX Image) { throw Com.NotImplemented(); }
+        IEngine IImage.Engine { get { return ((IPage)page).Engine; } }
+        IDocument IImage.Document { get { return ((IPage)page).Document; } }
+        IPROSIZE IImage.Resolution { set { throw Com.NotImplemented(); } }
+        bool IImage.MatchFileFormat(IMF_FORMAT ImgFileFormat) { throw Com.NotImplemented(); }
+        IMemoryBitmap IImage.GetToMemory(IMAGEINDEX Image, ref IPRORECT Rect) { throw Com.NotImplemented(); }
+        IPROPOINT IImage.TransformCoordinates(IMAGEINDEX SrcImage, ref IPROPOINT Point, IMAGEINDEX DstImage) { throw Com.NotImplemented(); }
+        /// <summary>Blank: every pixel has the colour of the first one.</summary>
+        bool IImage.IsBlank()
+        {
+            Color first = Current.GetPixel(0, 0);
+            for (int y = 0; y < Current.Height; y++)
+                for (int x = 0; x < Current.Width; x++)
+                    if (Current.GetPixel(x, y).ToArgb() != first.ToArgb())
+                        return false;
+            return true;
+        }
+        IMG_ROTATE IImage.DetectSkew(out int Slope) { throw Com.NotImplemented(); }
+        void IImage.Deskew(int Slope) { throw Com.NotImplemented(); }
+        void IImage.Despeckle() { throw Com.NotImplemented(); }
+        void IImage.Invert(ref IPRORECT Rect)
+        {
+            Rectangle area = Clip(Rect);
+            for (int y = area.Top; y < area.Bottom; y++)
+                for (int x = area.Left; x < area.Right; x++)
+                {
+                    Color color = Current.GetPixel(x, y);
+                    Current.SetPixel(x, y, Color.FromArgb(color.A, 255 - color.R, 255 - color.G, 255 - color.B));
+                }
+        }
+        /// <summary>ROT_RIGHT turns clockwise; a FLIPPED rotation mirrors left to right first.</summary>
+        void IImage.Rotate(IMG_ROTATE Rotation)
+        {
+            RotateFlipType type;
+            switch (Rotation)
+            {
+                case IMG_ROTATE.ROT_NO: type = RotateFlipType.RotateNoneFlipNone; break;
+                case IMG_ROTATE.ROT_RIGHT: type = RotateFlipType.Rotate90FlipNone; break;
+                case IMG_ROTATE.ROT_DOWN: type = RotateFlipType.Rotate180FlipNone; break;
+                case IMG_ROTATE.ROT_LEFT: type = RotateFlipType.Rotate270FlipNone; break;
+                case IMG_ROTATE.ROT_FLIPPED: type = RotateFlipType.RotateNoneFlipX; break;
+                case IMG_ROTATE.ROT_RIGHT_FLIPPED: type = RotateFlipType.Rotate90FlipX; break;
+                case IMG_ROTATE.ROT_DOWN_FLIPPED: type = RotateFlipType.Rotate180FlipX; break;
+                case IMG_ROTATE.ROT_LEFT_FLIPPED: type = RotateFlipType.Rotate270FlipX; break;
+                default: throw Com.NotImplemented();
+            }
+            Current.RotateFlip(type);
+        }
+        /// <summary>
+        /// CNV_SET takes Threshold (0 to 255), CNV_AUTO and CNV_GLOBAL the mean brightness of the
+        /// image; pixels at or above it turn white, the others black. CNV_NO leaves the image.
+        /// </summary>
+        void IImage.Convert2BW(IMG_CONVERSION Conversion, int Brightness, int Threshold, IMG_RESENH ResolEnh)
+        {
+            if (Conversion == IMG_CONVERSION.CNV_NO)
+                return;
+            if (Conversion == IMG_CONVERSION.CNV_GRAY || Threshold < 0 || Threshold > 255)
+                throw Conversion == IMG_CONVERSION.CNV_GRAY ? Com.NotImplemented() : Com.InvalidArgument("Threshold");
+            if (Conversion != IMG_CONVERSION.CNV_SET)
+            {
+                long sum = 0;
+                for (int y = 0; y < Current.Height; y++)
+                    for (int x = 0; x < Current.Width; x++)
+                        sum += Image.Brightness(Current.GetPixel(x, y));
+                Threshold = (int)(sum / ((long)Current.Width * Current.Height));
+            }
+            for (int y = 0; y < Current.Height; y++)
+                for (int x = 0; x < Current.Width; x++)
+                    Current.SetPixel(x, y, Image.Brightness(Current.GetPixel(x, y)) >= Threshold ? Color.White : Color.Black);
+        }
+        void IImage.Render(IntPtr DC, IPRORECT SourceRect, IPRORECT DestRect, IMAGEINDEX Image) { throw Com.NotImplemented(); }
+        IMemoryBitmap IImage.RenderToMemory(IPRORECT SourceRect, IPROSIZE DestSize, IMAGEINDEX Image) { throw Com.NotImplemented(); }
+        void IImage.GetOrigin(out string Source, out int PageNamber)
+        {
+            Source = page.ImageFile;
+            PageNamber = 0;
+        }
+        void IImage.DespeckleByMethod(ref IPRORECT Rect, DESPECKLE_METHOD Method, int Level) { throw Com.NotImplemented(); }
+        IPRORECT[] IImage.DetectPunchHoles(IPRORECT[] ROIs, int MinDiameter, int MaxDiameter) { throw Com.NotImplemented(); }
+        void IImage.RemovePunchHoles(IPRORECT[] Holes) { throw Com.NotImplemented(); }
+        void IImage.RemoveBorders(int MaxWidth) { throw Com.NotImplemented(); }
+        void IImage.AutoCrop(int LeftRightMargin, int TopBottomMargin, int Flags) { throw Com.NotImplemented(); }
+        void IImage.Erode(ERO_DIL_TYPE Type) { throw Com.NotImplemented(); }
+        void IImage.Dilate(ERO_DIL_TYPE Type) { throw Com.NotImplemented(); }
+        void IImage.Convert(int BitsPerPixel, int Flags) { throw Com.NotImplemented(); }
+        void IImage.Fill(ref IPRORECT Rect, uint Color, FILLAREA_FLAGS Flags) { throw Com.NotImplemented(); }
+        IMemoryBitmap IImage.RenderToMemoryByParams(IPRORECT SourceRect, IPROSIZE DestSize, IMAGEINDEX Image, IMG_STRETCHMODE StretchMode, IMG_LINEORDER LineOrder, IMG_RGBORDER RGBOrder, bool Strict) { throw Com.NotImplemented(); }
+        void IImage.Copy(ref IPRORECT RectTarget, IImage ImageSource, ref IPRORECT RectSource) { throw Com.NotImplemented(); }
+        void IImage.Merge(ref IPRORECT RectTarget, IImage ImageSource, ref IPRORECT RectSource, uint Color) { throw Com.NotImplemented(); }
+    }
+
+    internal class ImageInfo : IImageInfo
+    {
+        int width, height, dpix, dpiy, bitsPerPixel;
+
+        public ImageInfo(Bitmap image)
+        {
+            width = image.Width;
+            height = image.Height;
+            dpix = (int)Math.Round(image.HorizontalResolution);
+            dpiy = (int)Math.Round(image.VerticalResolution);
+            bitsPerPixel = System.Drawing.Image.GetPixelFormatSize(image.PixelFormat);
+        }
+
+        int IImageInfo.Width { get { return width; } set { width = value; } }
+        int IImageInfo.Height { get { return height; } set { height = value; } }
+        int IImageInfo.DPIX { get { return dpix; } set { dpix = value; } }
+        int IImageInfo.DPIY { get { return dpiy; } set { dpiy = value; } }
+        /// <summary>Lines are padded to whole 32-bit words.</summary>
+        int IImageInfo.BytesPerLine { get { return (width * bitsPerPixel + 31) / 32 * 4; } }
+        int IImageInfo.BitsPerPixel { get { return bitsPerPixel; } set { bitsPerPixel = value; } }
+    }
+}
