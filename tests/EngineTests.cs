@@ -198,6 +198,45 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void TheScannerScansTheImagesOfItsFolderIntoADocumentWithItsEvents()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "jalverix-tests-feeder");
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            foreach (string extension in new[] { ".png", ".txt" })
+            {
+                File.Copy(Sdk.Data("page2" + extension), Path.Combine(folder, "a" + extension));
+                File.Copy(Sdk.Data("page1" + extension), Path.Combine(folder, "b" + extension));
+            }
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = NewDocument(engine);
+                Scanners scanners;
+                Scanner scanner;
+                Page first, second;
+                List<string> events = new List<string>();
+                engine.GetScanners(out scanners);
+                scanners.GetItem(0, out scanner);
+                scanner.OnScanInitFinished += (s, error) => events.Add("init " + error);
+                scanner.OnScanFinished += (s, error) => events.Add("scan " + error);
+                Assert.Throws<COMException>(() => document.ScanImage(scanner, -1, out first));
+
+                scanner.Init(false, folder);
+                document.ScanImage(scanner, -1, out first);
+                document.ScanImage(scanner, -1, out second);
+                Assert.Throws<COMException>(() => document.ScanImage(scanner, -1, out second));
+                document.Recognize();
+
+                Assert.Equal(1, scanners.Count);
+                Assert.Equal(new[] { "init 0", "scan 0", "scan 0", "scan -2147467259" }, events);
+                string text = Path.Combine(Path.GetTempPath(), "jalverix-tests-scan.txt");
+                first.ConvertResults(text);
+                Assert.StartsWith("Thank you", File.ReadAllText(text));
+            }
+        }
+
+        [Fact]
         public void BadArgumentsComeBackAsTheEnginesErrors()
         {
             using (Engine engine = Sdk.CreateEngine())

@@ -179,7 +179,13 @@ namespace StandIn.IproPlus
             return page;
         }
         IPage IDocument.LoadBitmap(IMemoryBitmap Bitmap, int InsertPos) { throw Com.NotImplemented(); }
-        IPage IDocument.ScanImage(IScanner UsedScanner, int InsertPos) { throw Com.NotImplemented(); }
+        IPage IDocument.ScanImage(IScanner UsedScanner, int InsertPos)
+        {
+            Scanner scanner = UsedScanner as Scanner;
+            if (scanner == null)
+                throw Com.InvalidArgument("UsedScanner");
+            return ((IDocument)this).LoadImage(scanner.Scan(), InsertPos, 0);
+        }
         void IDocument.ImagePreprocess(object Pages) { throw Com.NotImplemented(); }
         void IDocument.LocateZones(object Pages) { throw Com.NotImplemented(); }
         void IDocument.Recognize(object Pages)

@@ -15,6 +15,7 @@ namespace StandIn.IproPlus
     internal class Engine : ConnectionPointContainer, IEngine
     {
         readonly Documents documents;
+        Scanners scanners;
         readonly Converters converters;
         string productName = "";
         int timeOut;
@@ -43,7 +44,7 @@ namespace StandIn.IproPlus
         IDocuments IEngine.Documents { get { return documents; } }
         IModuleInfos IEngine.ModuleInfos { get { throw Com.NotImplemented(); } }
         IUILanguages IEngine.UILanguages { get { throw Com.NotImplemented(); } }
-        IScanners IEngine.Scanners { get { throw Com.NotImplemented(); } }
+        IScanners IEngine.Scanners { get { return scanners ?? (scanners = new Scanners(this)); } }
         IConverters IEngine.Converters { get { return converters; } }
         IVerticalDictionaries IEngine.VerticalDictionaries { get { throw Com.NotImplemented(); } }
         IRecognitionLanguages IEngine.RecognitionLanguages { get { throw Com.NotImplemented(); } }
