@@ -237,6 +237,37 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void SettingsReadBackWhatWasWrittenSavedAndLoaded()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                SettingManager settings, documentSettings;
+                SettingNode node;
+                engine.GetSettingManager(out settings);
+                settings.AddBasicSetting("Kernel.Img.Max", 4, 0, out node);
+                settings.SetSettingValue("Kernel.Img.Max", -1, "7");
+                string file = Path.Combine(Path.GetTempPath(), "jalverix-tests.sts");
+                settings.Save(file);
+                settings.SetDefaults();
+                Assert.Equal(4, settings.GetSettingValue("Kernel.Img.Max"));
+                settings.Load(file);
+                Assert.Equal(7, settings.GetSettingValue("Kernel.Img.Max"));
+                Assert.Equal(new[] { "Kernel.Img.Max=7" }, File.ReadAllLines(file));
+
+                NewDocument(engine).GetSettingManager(out documentSettings);
+                documentSettings.SetSettingValue("Kernel.Img.Max", -1, 9);
+                Assert.Equal(7, settings.GetSettingValue("Kernel.Img.Max"));
+                Assert.Equal(9, documentSettings.GetSettingValue("Kernel.Img.Max"));
+
+                Assert.Throws<COMException>(() => settings.SetSettingValue("Kernel.Img.Max", -1, "many"));
+                Assert.Throws<COMException>(() => settings.GetSettingValue("Kernel.Img"));
+                File.WriteAllLines(file, new[] { "Kernel.Img.Max=5", "Kernel.Img.Min=1" });
+                Assert.Throws<COMException>(() => settings.Load(file));
+                Assert.Equal(7, settings.GetSettingValue("Kernel.Img.Max"));
+            }
+        }
+
+        [Fact]
         public void BadArgumentsComeBackAsTheEnginesErrors()
         {
             using (Engine engine = Sdk.CreateEngine())

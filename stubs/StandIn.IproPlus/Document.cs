@@ -16,6 +16,7 @@ namespace StandIn.IproPlus
         readonly Engine engine;
         internal readonly Pages pages;
         internal readonly int UniqueID;
+        SettingManager settings;
         string fileName = "";
         string title = "";
         bool modified;
@@ -59,7 +60,7 @@ namespace StandIn.IproPlus
         IRecognitionLanguages IDocument.RecognitionLanguages { get { throw Com.NotImplemented(); } }
         IVerticalDictionaries IDocument.VerticalDictionaries { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IDocument.BarcodeTypes { get { throw Com.NotImplemented(); } }
-        ISettingManager IDocument.SettingManager { get { throw Com.NotImplemented(); } }
+        ISettingManager IDocument.SettingManager { get { return settings ?? (settings = new SettingManager(engine, this, engine.Settings.Root.Copy())); } }
         IWFHandler IDocument.WFHandler { get { throw Com.NotImplemented(); } }
         int IDocument.UniqueID { get { return UniqueID; } }
         string IDocument.FileName { get { return fileName; } }

@@ -16,6 +16,7 @@ namespace StandIn.IproPlus
     {
         readonly Documents documents;
         Scanners scanners;
+        SettingManager settings;
         readonly Converters converters;
         string productName = "";
         int timeOut;
@@ -54,7 +55,8 @@ namespace StandIn.IproPlus
         IMemoryBitmaps IEngine.MemoryBitmaps { get { throw Com.NotImplemented(); } }
         LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         IUDManager IEngine.UDManager { get { throw Com.NotImplemented(); } }
-        ISettingManager IEngine.SettingManager { get { throw Com.NotImplemented(); } }
+        ISettingManager IEngine.SettingManager { get { return Settings; } }
+        internal SettingManager Settings { get { return settings ?? (settings = new SettingManager(this, null, null)); } }
         void IEngine.SetDialogFolderPath(DIALOG_FOLDER Type, string Path) { throw Com.NotImplemented(); }
         string IEngine.GetDialogFolderPath(DIALOG_FOLDER Type) { throw Com.NotImplemented(); }
         int IEngine.ProcessID { get { return System.Diagnostics.Process.GetCurrentProcess().Id; } }
