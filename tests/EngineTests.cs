@@ -268,6 +268,55 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void AWorkFlowSavedToAFileLoadsRecognizesAndExportsWithItsEvents()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                WFHandler handler;
+                WFDescInfo workflow;
+                WFStep step;
+                WFObject input;
+                NewDocument(engine).GetWFHandler(out handler);
+                handler.CreateNewWF(out workflow);
+                workflow.AddWFObject(WFObjectCLSIDs.CLSID_FileName, out input);
+                input[WFObjectParameters.OP_FO_FILENAME] = Sdk.Data("page2.png");
+                workflow.AddWFStep(WFStepCLSIDs.CLSID_LoadImage, out step);
+                workflow.AddWFStep(WFStepCLSIDs.CLSID_RecognizeImage, out step);
+                workflow.AddWFStep(WFStepCLSIDs.CLSID_SavePages, out step);
+                string output = Path.Combine(Path.GetTempPath(), "jalverix-tests-workflow.txt");
+                step[WFStepParameters.SP_EXP_FILENAMEOUT] = new[] { output };
+                step[WFStepParameters.SP_EXP_CONVERTERNAME] = "Text";
+                string file = Path.Combine(Path.GetTempPath(), "jalverix-tests.xwf");
+                workflow.Save(file, "Orders");
+                File.Delete(output);
+
+                Document document = NewDocument(engine);
+                WFHandler run;
+                List<string> events = new List<string>();
+                document.GetWFHandler(out run);
+                run.OnWorkflowBegin += h => events.Add("begin");
+                run.OnWorkflowStateChanged += (h, state) => events.Add(state.ToString());
+                run.OnWorkflowEnd += h => events.Add("end");
+                document.ExecuteWorkflow(file);
+
+                Assert.Equal("Thank you for your order\nPayment within 30 days", File.ReadAllText(output));
+                Assert.Equal(new[] { "begin", "WFES_ACTIVE", "WFES_INACTIVE", "end" }, events);
+                engine.GetWFFileInfo(file, out workflow);
+                Assert.Equal(new object[] { "Orders", 3 }, new object[] { workflow.FriendlyName, workflow.StepCount });
+
+                step[WFStepParameters.SP_EXP_CONVERTERNAME] = "Spreadsheet";
+                handler.GetWFDescInfo(out workflow);
+                WFProcInfo result;
+                handler.StartWorkflow(true, WFPROCMODE.WPM_LINEAR_MODE, out result);
+                WFInfoTags tags;
+                workflow.GetWFInfoTags(out tags);
+                Assert.Equal(WFEXEC_STATE.WFES_FAILURE, result.WFExecState);
+                Assert.Equal(1, tags.Count);
+                Assert.Throws<COMException>(() => workflow.AddWFStep("{00000000-0000-0000-0000-000000000000}", out step));
+            }
+        }
+
+        [Fact]
         public void BadArgumentsComeBackAsTheEnginesErrors()
         {
             using (Engine engine = Sdk.CreateEngine())

@@ -17,6 +17,7 @@ namespace StandIn.IproPlus
         internal readonly Pages pages;
         internal readonly int UniqueID;
         SettingManager settings;
+        WFHandler handler;
         string fileName = "";
         string title = "";
         bool modified;
@@ -61,7 +62,7 @@ namespace StandIn.IproPlus
         IVerticalDictionaries IDocument.VerticalDictionaries { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IDocument.BarcodeTypes { get { throw Com.NotImplemented(); } }
         ISettingManager IDocument.SettingManager { get { return settings ?? (settings = new SettingManager(engine, this, engine.Settings.Root.Copy())); } }
-        IWFHandler IDocument.WFHandler { get { throw Com.NotImplemented(); } }
+        IWFHandler IDocument.WFHandler { get { return handler ?? (handler = new WFHandler(engine, this)); } }
         int IDocument.UniqueID { get { return UniqueID; } }
         string IDocument.FileName { get { return fileName; } }
         string IDocument.WorkingFileName { get { throw Com.NotImplemented(); } }
@@ -169,7 +170,12 @@ namespace StandIn.IproPlus
         void IDocument.LoadSettings(string SettingFile) { throw Com.NotImplemented(); }
         void IDocument.SaveSettings(string SettingFile) { throw Com.NotImplemented(); }
         void IDocument.EnableUIMode(bool Enable) { throw Com.NotImplemented(); }
-        void IDocument.ExecuteWorkflow(string FileName) { throw Com.NotImplemented(); }
+        void IDocument.ExecuteWorkflow(string FileName)
+        {
+            IWFHandler workflow = ((IDocument)this).WFHandler;
+            workflow.LoadWF(FileName);
+            workflow.StartWorkflow(true, WFPROCMODE.WPM_LINEAR_MODE);
+        }
         IPage IDocument.LoadImage(string FileName, int InsertPos, int IMAGEINDEX)
         {
             if (!File.Exists(FileName))
@@ -179,7 +185,7 @@ namespace StandIn.IproPlus
             modified = true;
             return page;
         }
-        IPage IDocument.LoadBitmap(IMemoryBitmap Bitmap, int InsertPos) { throw Com.NotImplemented(); }
+        IPage IDocument.LoadBitmap(IMemoryBitmap Bitmap, int InsertPos) { return ((IDocument)this).LoadImage(MemoryBitmap.WorkingFile(Bitmap), InsertPos, 0); }
         IPage IDocument.ScanImage(IScanner UsedScanner, int InsertPos)
         {
             Scanner scanner = UsedScanner as Scanner;

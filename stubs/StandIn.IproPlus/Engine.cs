@@ -18,6 +18,7 @@ namespace StandIn.IproPlus
         Scanners scanners;
         SettingManager settings;
         readonly Converters converters;
+        MemoryBitmaps memoryBitmaps;
         string productName = "";
         int timeOut;
 
@@ -52,7 +53,7 @@ namespace StandIn.IproPlus
         ISpellLanguages IEngine.SpellLanguages { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IEngine.BarcodeTypes { get { throw Com.NotImplemented(); } }
         IImageFiles IEngine.ImageFiles { get { throw Com.NotImplemented(); } }
-        IMemoryBitmaps IEngine.MemoryBitmaps { get { throw Com.NotImplemented(); } }
+        IMemoryBitmaps IEngine.MemoryBitmaps { get { return memoryBitmaps ?? (memoryBitmaps = new MemoryBitmaps(this)); } }
         LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         IUDManager IEngine.UDManager { get { throw Com.NotImplemented(); } }
         ISettingManager IEngine.SettingManager { get { return Settings; } }
@@ -76,8 +77,8 @@ namespace StandIn.IproPlus
             Name = Enum.IsDefined(typeof(RECERR), Error) ? ((RECERR)Error).ToString() : "0x" + Error.ToString("X8");
             return new COMException(null, Error).Message;
         }
-        IWFDescInfo IEngine.GetWFFileInfo(string FileName) { throw Com.NotImplemented(); }
+        IWFDescInfo IEngine.GetWFFileInfo(string FileName) { return WFDescInfo.Load(FileName); }
         ILinks IEngine.Links(LINKTYPE Type) { throw Com.NotImplemented(); }
-        IWFDescInfo IEngine.GetEmptyWFInfo() { throw Com.NotImplemented(); }
+        IWFDescInfo IEngine.GetEmptyWFInfo() { return new WFDescInfo(); }
     }
 }

@@ -51,7 +51,14 @@ namespace StandIn.IproPlus
         IDocument IImage.Document { get { return ((IPage)page).Document; } }
         IPROSIZE IImage.Resolution { set { throw Com.NotImplemented(); } }
         bool IImage.MatchFileFormat(IMF_FORMAT ImgFileFormat) { throw Com.NotImplemented(); }
-        IMemoryBitmap IImage.GetToMemory(IMAGEINDEX Image, ref IPRORECT Rect) { throw Com.NotImplemented(); }
+        /// <summary>The pixels of a rectangle of the current image (an empty rectangle: all of it).</summary>
+        IMemoryBitmap IImage.GetToMemory(IMAGEINDEX Image, ref IPRORECT Rect)
+        {
+            Rectangle area = Rect.right <= Rect.left || Rect.bottom <= Rect.top ? new Rectangle(Point.Empty, Current.Size) : Clip(Rect);
+            if (Image != IMAGEINDEX.II_CURRENT || area.IsEmpty)
+                throw Com.InvalidArgument(area.IsEmpty ? "Rect" : "Image");
+            return new MemoryBitmap((Engine)((IImage)this).Engine, Current.Clone(area, Current.PixelFormat));
+        }
         IPROPOINT IImage.TransformCoordinates(IMAGEINDEX SrcImage, ref IPROPOINT Point, IMAGEINDEX DstImage) { throw Com.NotImplemented(); }
         /// <summary>Blank: every pixel has the colour of the first one.</summary>
         bool IImage.IsBlank()
@@ -137,9 +144,15 @@ namespace StandIn.IproPlus
         void IImage.Merge(ref IPRORECT RectTarget, IImage ImageSource, ref IPRORECT RectSource, uint Color) { throw Com.NotImplemented(); }
     }
 
+    [Guid("07EC36CE-59F0-4C54-A32B-2CA546461AF1")]
     internal class ImageInfo : IImageInfo
     {
         int width, height, dpix, dpiy, bitsPerPixel;
+
+        /// <summary>An empty description, for the wrapper's ImageInfo constructor.</summary>
+        public ImageInfo()
+        {
+        }
 
         public ImageInfo(Bitmap image)
         {
