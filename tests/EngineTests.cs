@@ -13,15 +13,6 @@ namespace Normenex.JalveRixSDK.Tests
 
     public class EngineTests
     {
-        static Document NewDocument(Engine engine)
-        {
-            Documents documents;
-            Document document;
-            engine.GetDocuments(out documents);
-            documents.Add(out document);
-            return document;
-        }
-
         [Fact]
         public void EngineStartsFromTheSdkDirectoryAndKeepsItsLicenceCheck()
         {
@@ -54,7 +45,7 @@ namespace Normenex.JalveRixSDK.Tests
         {
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Page page;
                 document.LoadImage(Sdk.Data("page1.png"), -1, -1, out page);
                 document.Title = "Invoices";
@@ -67,7 +58,7 @@ namespace Normenex.JalveRixSDK.Tests
                 document.OnDocumentSaved -= saved;
                 document.Save(file);
 
-                Document loaded = NewDocument(engine);
+                Document loaded = Sdk.NewDocument(engine);
                 loaded.Open(file);
                 Pages pages;
                 loaded.GetPages(out pages);
@@ -87,7 +78,7 @@ namespace Normenex.JalveRixSDK.Tests
         {
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Page first, second;
                 document.LoadImage(Sdk.Data("page1.png"), -1, -1, out first);
                 document.LoadImage(Sdk.Data("page2.png"), -1, -1, out second);
@@ -115,7 +106,7 @@ namespace Normenex.JalveRixSDK.Tests
         {
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Page first, second;
                 document.LoadImage(Sdk.Data("page1.png"), -1, -1, out first);
                 document.LoadImage(Sdk.Data("page2.png"), -1, -1, out second);
@@ -164,7 +155,7 @@ namespace Normenex.JalveRixSDK.Tests
         {
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Page page;
                 Image image;
                 ImageInfo info;
@@ -211,7 +202,7 @@ namespace Normenex.JalveRixSDK.Tests
             }
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Scanners scanners;
                 Scanner scanner;
                 Page first, second;
@@ -254,7 +245,7 @@ namespace Normenex.JalveRixSDK.Tests
                 Assert.Equal(7, settings.GetSettingValue("Kernel.Img.Max"));
                 Assert.Equal(new[] { "Kernel.Img.Max=7" }, File.ReadAllLines(file));
 
-                NewDocument(engine).GetSettingManager(out documentSettings);
+                Sdk.NewDocument(engine).GetSettingManager(out documentSettings);
                 documentSettings.SetSettingValue("Kernel.Img.Max", -1, 9);
                 Assert.Equal(7, settings.GetSettingValue("Kernel.Img.Max"));
                 Assert.Equal(9, documentSettings.GetSettingValue("Kernel.Img.Max"));
@@ -276,7 +267,7 @@ namespace Normenex.JalveRixSDK.Tests
                 WFDescInfo workflow;
                 WFStep step;
                 WFObject input;
-                NewDocument(engine).GetWFHandler(out handler);
+                Sdk.NewDocument(engine).GetWFHandler(out handler);
                 handler.CreateNewWF(out workflow);
                 workflow.AddWFObject(WFObjectCLSIDs.CLSID_FileName, out input);
                 input[WFObjectParameters.OP_FO_FILENAME] = Sdk.Data("page2.png");
@@ -290,7 +281,7 @@ namespace Normenex.JalveRixSDK.Tests
                 workflow.Save(file, "Orders");
                 File.Delete(output);
 
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 WFHandler run;
                 List<string> events = new List<string>();
                 document.GetWFHandler(out run);
@@ -321,7 +312,7 @@ namespace Normenex.JalveRixSDK.Tests
         {
             using (Engine engine = Sdk.CreateEngine())
             {
-                Document document = NewDocument(engine);
+                Document document = Sdk.NewDocument(engine);
                 Page page;
                 Pages pages;
                 Converters converters;

@@ -26,5 +26,15 @@ namespace Normenex.JalveRixSDK.Tests
             AssemblyDirectory.Path = Directory;
             return new Engine();
         }
+
+        /// <summary>A new document of the engine.</summary>
+        public static Document NewDocument(Engine engine)
+        {
+            Documents documents;
+            Document document;
+            engine.GetDocuments(out documents);
+            documents.Add(out document);
+            return document;
+        }
     }
 }

@@ -213,7 +213,11 @@ namespace StandIn.IproPlus
         {
             return new SearchText(pages.items, Page, Position, WordList, Flags, WordEnvLen);
         }
-        void IDocument.ApplyFormTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }
+        void IDocument.ApplyFormTemplate(string Name, bool Embedded, object Pages)
+        {
+            foreach (Page page in Selected(Pages))
+                ((IPage)page).ApplyFormTemplate(Name, Embedded);
+        }
         void IDocument.ApplyPreprocessTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }
         void IDocument.ApplyZoneTemplate(string Name, bool Embedded, object Pages) { throw Com.NotImplemented(); }
         void IDocument.SetPreprocessTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }

@@ -21,6 +21,7 @@ namespace StandIn.IproPlus
         internal bool recognized;
         string text;
         internal Layout Layout;
+        readonly UserZones userZones;
         System.Drawing.Bitmap currentImage;
         internal int RecognitionTime, ImageLoadTime;
 
@@ -29,6 +30,7 @@ namespace StandIn.IproPlus
             this.engine = engine;
             this.document = document;
             ImageFile = imageFile;
+            userZones = new UserZones(engine, document);
             if (recognized)
                 ((IPage)this).Recognize();
         }
@@ -58,7 +60,7 @@ namespace StandIn.IproPlus
                 return currentImage;
             }
         }
-        IUserZones IPage.UserZones { get { throw Com.NotImplemented(); } }
+        IUserZones IPage.UserZones { get { return userZones; } }
         IOCRZones IPage.OCRZones { get { return new OCRZones(this); } }
         IStatistics IPage.Statistics { get { return new Statistics(engine, document, new List<Page> { this }); } }
         IEngine IPage.Engine { get { return engine; } }
@@ -77,7 +79,7 @@ namespace StandIn.IproPlus
             OCRZone zone = new OCRZones(this).Selected(OCRZoneIndex);
             return new Characters(Layout, zone == null ? Layout.Characters(0, Layout.Text.Length - 1) : Layout.Characters(zone.First, zone.Last));
         }
-        IPROCHARACTER[] IPage.CharacterArray(object OCRZoneIndex, object CellNumber) { throw Com.NotImplemented(); }
+        IPROCHARACTER[] IPage.CharacterArray(object OCRZoneIndex, object CellNumber) { return BackgroundZones.CharacterArray(this, OCRZoneIndex, CellNumber); }
         bool IPage.Selected { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         string IPage.Note { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         bool IPage.FindAdditionalZones { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
@@ -101,8 +103,8 @@ namespace StandIn.IproPlus
         void IPage.ImagePreprocess() { throw Com.NotImplemented(); }
         void IPage.ApplyPreprocessTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
         void IPage.ApplyZoneTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
-        void IPage.ApplyFormTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
-        void IPage.SaveFormTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
+        void IPage.ApplyFormTemplate(string Name, bool Embedded) { userZones.Apply(Name, Embedded); }
+        void IPage.SaveFormTemplate(string Name, bool Embedded) { userZones.Save(Name, Embedded); }
         ZONETYPE IPage.RecommendUserZone(int x, int y, out IPRORECT Rect) { throw Com.NotImplemented(); }
         void IPage.LocateZones() { throw Com.NotImplemented(); }
         void IPage.CreateFormTemplate() { throw Com.NotImplemented(); }
@@ -115,6 +117,7 @@ namespace StandIn.IproPlus
             Stopwatch watch = Stopwatch.StartNew();
             string textFile = Path.ChangeExtension(ImageFile, ".txt");
             text = File.Exists(textFile) ? File.ReadAllText(textFile).Replace("\r\n", "\n").TrimEnd('\n') : "";
+            text = userZones.Recognized(text, ImageFile);
             RecognitionTime = (int)watch.ElapsedMilliseconds;
             watch.Restart();
             Layout = new Layout(text, ImageFile);
@@ -143,7 +146,7 @@ namespace StandIn.IproPlus
         bool IPage.Bookmarked { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         int IPage.State { get { throw Com.NotImplemented(); } }
         int IPage.UniqueID { get { throw Com.NotImplemented(); } }
-        IBackgroundZones IPage.BackgroundZones { get { throw Com.NotImplemented(); } }
+        IBackgroundZones IPage.BackgroundZones { get { return new BackgroundZones(this); } }
         PREPROCINFO IPage.PreprocessInfo { get { throw Com.NotImplemented(); } }
         LANGUAGES[] IPage.Language { get { throw Com.NotImplemented(); } }
     }
