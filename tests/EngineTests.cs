@@ -304,6 +304,17 @@ namespace Normenex.JalveRixSDK.Tests
                 Assert.Equal(WFEXEC_STATE.WFES_FAILURE, result.WFExecState);
                 Assert.Equal(1, tags.Count);
                 Assert.Throws<COMException>(() => workflow.AddWFStep("{00000000-0000-0000-0000-000000000000}", out step));
+
+                ModuleInfos modules;
+                Links links;
+                engine.GetModuleInfos(out modules);
+                engine.Links(LINKTYPE.LINKTYPE_OUTPUT, out links);
+                List<KRECMODULES> present = new List<KRECMODULES>();
+                foreach (ModuleInfo module in modules)
+                    if (module.InitCode == MODULESTATUS.MODULE_OK)
+                        present.Add(module.ID);
+                Assert.Equal(KRECMODULES.INFO_PLUS3W, Assert.Single(present));
+                Assert.Equal(0, links.Count);
             }
         }
 

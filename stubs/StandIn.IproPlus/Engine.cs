@@ -44,7 +44,7 @@ namespace StandIn.IproPlus
         string IEngine.ProductName { get { return productName; } set { productName = value ?? ""; } }
         int IEngine.TimeOut { get { return timeOut; } set { timeOut = value; } }
         IDocuments IEngine.Documents { get { return documents; } }
-        IModuleInfos IEngine.ModuleInfos { get { throw Com.NotImplemented(); } }
+        IModuleInfos IEngine.ModuleInfos { get { return new ModuleInfos(this); } }
         IUILanguages IEngine.UILanguages { get { throw Com.NotImplemented(); } }
         IScanners IEngine.Scanners { get { return scanners ?? (scanners = new Scanners(this)); } }
         IConverters IEngine.Converters { get { return converters; } }
@@ -78,7 +78,7 @@ namespace StandIn.IproPlus
             return new COMException(null, Error).Message;
         }
         IWFDescInfo IEngine.GetWFFileInfo(string FileName) { return WFDescInfo.Load(FileName); }
-        ILinks IEngine.Links(LINKTYPE Type) { throw Com.NotImplemented(); }
+        ILinks IEngine.Links(LINKTYPE Type) { return new Links(this); }
         IWFDescInfo IEngine.GetEmptyWFInfo() { return new WFDescInfo(); }
     }
 }
