@@ -86,6 +86,11 @@ namespace Normenex.JalveRixSDK.Tests
                 document.Recognize();
                 Assert.True(first.Recognized);
                 Assert.Equal(2, second.PageNumber);
+                Page found;
+                Pages pages;
+                document.GetPages(out pages);
+                pages.ItemByUniqueID(second.UniqueID, out found);
+                Assert.Equal(second, found);
 
                 Converters converters;
                 Converter html;

@@ -21,6 +21,8 @@ namespace StandIn.IproPlus
         internal bool recognized;
         string text;
         internal Layout Layout;
+        static int lastID;
+        internal readonly int UniqueID = ++lastID;
         readonly UserZones userZones;
         System.Drawing.Bitmap currentImage;
         internal int RecognitionTime, ImageLoadTime;
@@ -145,7 +147,7 @@ namespace StandIn.IproPlus
         bool IPage.KeepZoneOrder { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         bool IPage.Bookmarked { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         int IPage.State { get { throw Com.NotImplemented(); } }
-        int IPage.UniqueID { get { throw Com.NotImplemented(); } }
+        int IPage.UniqueID { get { return UniqueID; } }
         IBackgroundZones IPage.BackgroundZones { get { return new BackgroundZones(this); } }
         PREPROCINFO IPage.PreprocessInfo { get { throw Com.NotImplemented(); } }
         LANGUAGES[] IPage.Language { get { throw Com.NotImplemented(); } }

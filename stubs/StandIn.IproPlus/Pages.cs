@@ -45,7 +45,13 @@ namespace StandIn.IproPlus
         void IPages.RemoveAllPages() { throw Com.NotImplemented(); }
         void IPages.CopyAllPages(IDocument Document, object PageIndex) { throw Com.NotImplemented(); }
         void IPages.MoveAllPages(IDocument Document, object PageIndex) { throw Com.NotImplemented(); }
-        IPage IPages.ItemByUniqueID(int ID) { throw Com.NotImplemented(); }
+        IPage IPages.ItemByUniqueID(int ID)
+        {
+            Page page = items.Find(item => item.UniqueID == ID);
+            if (page == null)
+                throw Com.InvalidArgument("ID");
+            return page;
+        }
         int IPages.CountByState(PAGESTATE PageFlags, PAGESTATE Mask) { throw Com.NotImplemented(); }
         int[] IPages.Indices(PAGESTATE PageFlags, PAGESTATE Mask) { throw Com.NotImplemented(); }
         int[] IPages.UniqueIDs(PAGESTATE PageFlags, PAGESTATE Mask) { throw Com.NotImplemented(); }
