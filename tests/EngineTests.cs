@@ -156,6 +156,30 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void ImageFilesTellTheirFormatAndSizeAndAreSavedInAnotherFormat()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                ImageFiles files;
+                ImageFile file, copy;
+                ImageInfo info;
+                engine.GetImageFiles(out files);
+                files.Add(Sdk.Data("page1.png"), out file);
+                file.Info(0, out info);
+                string saved = Path.Combine(Path.GetTempPath(), "jalverix-tests.bmp");
+                file.SaveAs(saved, IMF_FORMAT.FF_BMP_NO);
+                files.Add(saved, out copy);
+
+                using (System.Drawing.Bitmap original = new System.Drawing.Bitmap(Sdk.Data("page1.png")))
+                    Assert.Equal(new[] { original.Width, original.Height }, new[] { info.Width, info.Height });
+                Assert.Equal(new[] { IMF_FORMAT.FF_PNG, IMF_FORMAT.FF_BMP_NO }, new[] { file.Format(0), copy.Format(0) });
+                Assert.Equal(new[] { 1, 2 }, new[] { file.PageCount, files.Count });
+                Assert.Throws<COMException>(() => file.Info(1, out info));
+                Assert.Throws<FileNotFoundException>(() => files.Add(Sdk.Data("missing.png"), out file));
+            }
+        }
+
+        [Fact]
         public void ImageOperationsChangeTheCurrentImagesPixels()
         {
             using (Engine engine = Sdk.CreateEngine())

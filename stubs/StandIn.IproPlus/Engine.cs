@@ -17,6 +17,7 @@ namespace StandIn.IproPlus
         readonly Documents documents;
         Scanners scanners;
         SettingManager settings;
+        ImageFiles imageFiles;
         readonly Converters converters;
         MemoryBitmaps memoryBitmaps;
         string productName = "";
@@ -52,7 +53,7 @@ namespace StandIn.IproPlus
         IRecognitionLanguages IEngine.RecognitionLanguages { get { throw Com.NotImplemented(); } }
         ISpellLanguages IEngine.SpellLanguages { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IEngine.BarcodeTypes { get { throw Com.NotImplemented(); } }
-        IImageFiles IEngine.ImageFiles { get { throw Com.NotImplemented(); } }
+        IImageFiles IEngine.ImageFiles { get { return imageFiles ?? (imageFiles = new ImageFiles(this)); } }
         IMemoryBitmaps IEngine.MemoryBitmaps { get { return memoryBitmaps ?? (memoryBitmaps = new MemoryBitmaps(this)); } }
         LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         IUDManager IEngine.UDManager { get { throw Com.NotImplemented(); } }
@@ -67,9 +68,9 @@ namespace StandIn.IproPlus
                 throw Com.LicenseRefused();
             productName = ProductName ?? "";
         }
-        void IEngine.SetDefaults() { throw Com.NotImplemented(); }
-        void IEngine.SaveSettings(string FileName) { throw Com.NotImplemented(); }
-        void IEngine.LoadSettings(string FileName) { throw Com.NotImplemented(); }
+        void IEngine.SetDefaults() { ((ISettingManager)Settings).SetDefaults(); }
+        void IEngine.SaveSettings(string FileName) { ((ISettingManager)Settings).Save(FileName, false, false); }
+        void IEngine.LoadSettings(string FileName) { ((ISettingManager)Settings).Load(FileName); }
         void IEngine.LoadLicenseFile(string FileName, int OEMID, int OEMPW) { throw Com.LicenseRefused(); }
         bool IEngine.IsMultiPageFormat(IMF_FORMAT ImgFileFormat) { throw Com.NotImplemented(); }
         string IEngine.GetErrorInfo(int Error, out string Name)

@@ -88,8 +88,7 @@ namespace StandIn.IproPlus
         /// <summary>Writes the current or the original image as PNG, BMP, TIFF or JPEG.</summary>
         void IPage.SaveImage(string FileName, IMF_FORMAT Format, IMAGEINDEX IMAGEINDEX, bool Append)
         {
-            System.Drawing.Imaging.ImageFormat format = Format == IMF_FORMAT.FF_PNG ? System.Drawing.Imaging.ImageFormat.Png : Format == IMF_FORMAT.FF_BMP_NO ? System.Drawing.Imaging.ImageFormat.Bmp
-                : Format == IMF_FORMAT.FF_JPG ? System.Drawing.Imaging.ImageFormat.Jpeg : Format.ToString().StartsWith("FF_TIF") ? System.Drawing.Imaging.ImageFormat.Tiff : null;
+            System.Drawing.Imaging.ImageFormat format = StandIn.IproPlus.ImageFile.FileFormat(Format);
             if (format == null || Append)
                 throw Com.NotImplemented();
             if (string.IsNullOrEmpty(FileName) || !(IMAGEINDEX == IMAGEINDEX.II_CURRENT || IMAGEINDEX == IMAGEINDEX.II_ORIGINAL))
