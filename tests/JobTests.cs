@@ -114,5 +114,45 @@ namespace Normenex.JalveRixSDK.Tests
                 }
             }
         }
+
+        [Fact]
+        public void UserDictionarySectionsAndItemsAreSavedAndOpenedAgain()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                UDManager dictionary;
+                UDSections sections;
+                UDSection section;
+                UDItems items;
+                UDItem item;
+                engine.GetUDManager(out dictionary);
+                dictionary.Create();
+                dictionary.GetUDSections(out sections);
+                sections.Add("Invoices", out section);
+                section.GetUDItems(out items);
+                items.Add("EUR", ITEMATTRIBUTE.WALITERAL, out item);
+                items.Add("[0-9]{4}", ITEMATTRIBUTE.WAREGEXP, out item);
+                items.Add("EUR", ITEMATTRIBUTE.WALITERAL, out item);
+                Assert.Equal(new[] { 0, 2 }, new[] { items.NewIndex, items.Count });
+                Assert.Throws<COMException>(() => items.Add("[0-9", ITEMATTRIBUTE.WAREGEXP, out item));
+                Assert.Throws<COMException>(() => sections.Add("Invoices", out section));
+                string file = Path.Combine(Path.GetTempPath(), "jalverix-tests.ud");
+                dictionary.SaveAs(file);
+                Assert.False(dictionary.IsDirty);
+
+                dictionary.Close();
+                dictionary.Open(file);
+                dictionary.GetUDSections(out sections);
+                sections.GetItem("Invoices", out section);
+                section.GetUDItems(out items);
+                items.GetItem(1, out item);
+                Assert.Equal(2, items.Count);
+                Assert.Equal(ITEMATTRIBUTE.WAREGEXP, item.Attribute);
+                Assert.Equal("[0-9]{4}", item.Value);
+                File.WriteAllText(file, "EUR");
+                Assert.Throws<COMException>(() => dictionary.Open(file));
+                Assert.Equal(1, sections.Count);
+            }
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace StandIn.IproPlus
         Scanners scanners;
         SettingManager settings;
         ImageFiles imageFiles;
+        UDManager userDictionary;
         readonly Converters converters;
         MemoryBitmaps memoryBitmaps;
         string productName = "";
@@ -56,7 +57,7 @@ namespace StandIn.IproPlus
         IImageFiles IEngine.ImageFiles { get { return imageFiles ?? (imageFiles = new ImageFiles(this)); } }
         IMemoryBitmaps IEngine.MemoryBitmaps { get { return memoryBitmaps ?? (memoryBitmaps = new MemoryBitmaps(this)); } }
         LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
-        IUDManager IEngine.UDManager { get { throw Com.NotImplemented(); } }
+        IUDManager IEngine.UDManager { get { return userDictionary ?? (userDictionary = new UDManager(this)); } }
         ISettingManager IEngine.SettingManager { get { return Settings; } }
         internal SettingManager Settings { get { return settings ?? (settings = new SettingManager(this, null, null)); } }
         void IEngine.SetDialogFolderPath(DIALOG_FOLDER Type, string Path) { throw Com.NotImplemented(); }
