@@ -154,5 +154,32 @@ namespace Normenex.JalveRixSDK.Tests
                 Assert.Equal(1, sections.Count);
             }
         }
+
+        static System.Collections.Generic.List<RecognitionLanguage> All(RecognitionLanguages languages)
+        {
+            System.Collections.Generic.List<RecognitionLanguage> all = new System.Collections.Generic.List<RecognitionLanguage>();
+            foreach (RecognitionLanguage language in languages)
+                all.Add(language);
+            return all;
+        }
+
+        [Fact]
+        public void RecognitionLanguagesAreEnabledForTheEngineAndCopiedToDocuments()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                RecognitionLanguages languages, documentLanguages;
+                engine.GetRecognitionLanguages(out languages);
+                RecognitionLanguage english = All(languages).Single(language => language.Enabled);
+                RecognitionLanguage italian = All(languages).Single(language => language.ID == LANGUAGES.LANG_ITA);
+                Assert.Equal(new[] { "en", "it", "Italian" }, new[] { english.Name_639_1, italian.Name_639_1, italian.Name });
+                italian.Enabled = true;
+
+                Sdk.NewDocument(engine).GetRecognitionLanguages(out documentLanguages);
+                Assert.Equal(new[] { LANGUAGES.LANG_ENG, LANGUAGES.LANG_ITA }, All(documentLanguages).Where(language => language.Enabled).Select(language => language.ID).OrderBy(id => id).ToArray());
+                documentLanguages.DisableAll();
+                Assert.Equal(2, All(languages).Count(language => language.Enabled));
+            }
+        }
     }
 }

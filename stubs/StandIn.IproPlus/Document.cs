@@ -18,6 +18,7 @@ namespace StandIn.IproPlus
         internal readonly int UniqueID;
         SettingManager settings;
         WFHandler handler;
+        RecognitionLanguages languages;
         string fileName = "";
         string title = "";
         bool modified;
@@ -58,7 +59,7 @@ namespace StandIn.IproPlus
         IPages IDocument.Pages { get { return pages; } }
         IPage IDocument.ActivePage { get { throw Com.NotImplemented(); } }
         IStatistics IDocument.Statistics { get { return new Statistics(engine, this, pages.items); } }
-        IRecognitionLanguages IDocument.RecognitionLanguages { get { throw Com.NotImplemented(); } }
+        IRecognitionLanguages IDocument.RecognitionLanguages { get { return languages ?? (languages = new RecognitionLanguages(engine, this, engine.Languages)); } }
         IVerticalDictionaries IDocument.VerticalDictionaries { get { throw Com.NotImplemented(); } }
         IBarcodeTypes IDocument.BarcodeTypes { get { throw Com.NotImplemented(); } }
         ISettingManager IDocument.SettingManager { get { return settings ?? (settings = new SettingManager(engine, this, engine.Settings.Root.Copy())); } }

@@ -19,6 +19,7 @@ namespace StandIn.IproPlus
         SettingManager settings;
         ImageFiles imageFiles;
         UDManager userDictionary;
+        RecognitionLanguages languages;
         readonly Converters converters;
         MemoryBitmaps memoryBitmaps;
         string productName = "";
@@ -51,8 +52,9 @@ namespace StandIn.IproPlus
         IScanners IEngine.Scanners { get { return scanners ?? (scanners = new Scanners(this)); } }
         IConverters IEngine.Converters { get { return converters; } }
         IVerticalDictionaries IEngine.VerticalDictionaries { get { throw Com.NotImplemented(); } }
-        IRecognitionLanguages IEngine.RecognitionLanguages { get { throw Com.NotImplemented(); } }
-        ISpellLanguages IEngine.SpellLanguages { get { throw Com.NotImplemented(); } }
+        IRecognitionLanguages IEngine.RecognitionLanguages { get { return Languages; } }
+        internal RecognitionLanguages Languages { get { return languages ?? (languages = new RecognitionLanguages(this, null, null)); } }
+        ISpellLanguages IEngine.SpellLanguages { get { return new SpellLanguages(this); } }
         IBarcodeTypes IEngine.BarcodeTypes { get { throw Com.NotImplemented(); } }
         IImageFiles IEngine.ImageFiles { get { return imageFiles ?? (imageFiles = new ImageFiles(this)); } }
         IMemoryBitmaps IEngine.MemoryBitmaps { get { return memoryBitmaps ?? (memoryBitmaps = new MemoryBitmaps(this)); } }
