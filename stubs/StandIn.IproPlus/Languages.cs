@@ -3,10 +3,9 @@
  * languages of the engine and of each document, and its spell languages. Every language of
  * LANGUAGES is listed, named after the culture whose three-letter ISO name is the language's code
  * (LANG_ENG is English) or, where there is none (a bibliographic code such as LANG_GER), after
- * the code itself; English alone is enabled at first, and a
- * document's languages start as a copy of the engine's. The stand-in has no spelling
- * dictionaries, so its spell language list is empty. Members that no job of the wrapper reaches
- * answer E_NOTIMPL, as a COM server may.
+ * the code itself. English alone is enabled at first, and a document's languages start as a copy
+ * of the engine's. The stand-in has no spelling dictionaries, so its spell language list is empty.
+ * Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
  */
 namespace StandIn.IproPlus
 {
