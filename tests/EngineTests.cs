@@ -156,6 +156,43 @@ namespace Normenex.JalveRixSDK.Tests
         }
 
         [Fact]
+        public void RemoveLinesFindsTheLongDarkRunsAndTakesThemOut()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "jalverix-tests-lines.png");
+            using (System.Drawing.Bitmap drawn = new System.Drawing.Bitmap(40, 40))
+            {
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(drawn))
+                {
+                    graphics.Clear(System.Drawing.Color.White);
+                    graphics.FillRectangle(System.Drawing.Brushes.Black, 2, 10, 36, 2);
+                    graphics.FillRectangle(System.Drawing.Brushes.Black, 20, 15, 1, 25);
+                    graphics.FillRectangle(System.Drawing.Brushes.Black, 5, 30, 5, 1);
+                }
+                drawn.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Page page;
+                Image image;
+                RemovedLines lines;
+                RemovedLine horizontal, vertical;
+                Sdk.NewDocument(engine).LoadImage(file, -1, -1, out page);
+                page.GetImage(out image);
+                page.RemoveLines(out lines);
+                lines.GetItem(0, out horizontal);
+                lines.GetItem(1, out vertical);
+
+                Assert.Equal(2, lines.Count);
+                Assert.Equal(new object[] { 2, 10, 37, 2, false }, new object[] { horizontal.StartX, horizontal.StartY, horizontal.EndX, horizontal.Width, horizontal.Vertical });
+                Assert.Equal(new object[] { 20, 15, 39, 1, true }, new object[] { vertical.StartX, vertical.StartY, vertical.EndY, vertical.Width, vertical.Vertical });
+                Assert.False(image.IsBlank());
+                IPRORECT dash = new IPRORECT { left = 5, top = 30, right = 10, bottom = 31 };
+                image.Invert(ref dash);
+                Assert.True(image.IsBlank());
+            }
+        }
+
+        [Fact]
         public void ImageFilesTellTheirFormatAndSizeAndAreSavedInAnotherFormat()
         {
             using (Engine engine = Sdk.CreateEngine())

@@ -3,8 +3,8 @@
  * of a page and its ImageInfo. The original image is the page's file; the current image is a
  * copy of it in memory that the operations change, pixel by pixel (System.Drawing): rotate and
  * flip, invert a rectangle, convert to black and white at a threshold (the mean brightness when
- * the conversion is automatic), and test for a blank page. Members that no job of the wrapper
- * reaches answer E_NOTIMPL, as a COM server may.
+ * the conversion is automatic), test for a blank page, and find and remove lines. Members that
+ * no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
  */
 namespace StandIn.IproPlus
 {
@@ -14,6 +14,7 @@ namespace StandIn.IproPlus
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.IO;
+    using System.Linq;
     using System.Runtime.InteropServices;
     using Normenex.JalveRix.CSDK.IproPlus;
 
@@ -170,5 +171,77 @@ namespace StandIn.IproPlus
         /// <summary>Lines are padded to whole 32-bit words.</summary>
         int IImageInfo.BytesPerLine { get { return (width * bitsPerPixel + 31) / 32 * 4; } }
         int IImageInfo.BitsPerPixel { get { return bitsPerPixel; } set { bitsPerPixel = value; } }
+    }
+
+    /// <summary>
+    /// A line that RemoveLines took out of the current image: dark pixels (brightness below 128)
+    /// running over at least half the image's width (or height, for a vertical line), on rows
+    /// (columns) next to each other with the same run; Width is the number of those rows.
+    /// </summary>
+    internal class RemovedLine : IRemovedLine
+    {
+        internal int StartX, StartY, EndX, EndY, Width;
+        internal bool Vertical;
+
+        int IRemovedLine.StartX { get { return StartX; } }
+        int IRemovedLine.StartY { get { return StartY; } }
+        int IRemovedLine.EndX { get { return EndX; } }
+        int IRemovedLine.EndY { get { return EndY; } }
+        int IRemovedLine.Width { get { return Width; } }
+        bool IRemovedLine.Vertical { get { return Vertical; } }
+
+        /// <summary>Finds the lines of the image, then paints them white.</summary>
+        internal static List<RemovedLine> Remove(Bitmap image)
+        {
+            List<RemovedLine> lines = Find(image, false).Concat(Find(image, true)).ToList();
+            foreach (RemovedLine line in lines)
+                for (int y = line.StartY; y <= line.EndY + (line.Vertical ? 0 : line.Width - 1); y++)
+                    for (int x = line.StartX; x <= line.EndX + (line.Vertical ? line.Width - 1 : 0); x++)
+                        image.SetPixel(x, y, Color.White);
+            return lines;
+        }
+
+        static List<RemovedLine> Find(Bitmap image, bool vertical)
+        {
+            int across = vertical ? image.Width : image.Height, along = vertical ? image.Height : image.Width;
+            List<RemovedLine> lines = new List<RemovedLine>();
+            RemovedLine open = null;
+            for (int i = 0; i < across; i++)
+            {
+                int start = -1, end = -1;
+                for (int j = 0, run = 0; j < along; j++)
+                {
+                    Color color = vertical ? image.GetPixel(i, j) : image.GetPixel(j, i);
+                    run = (color.R * 299 + color.G * 587 + color.B * 114) / 1000 < 128 ? run + 1 : 0;
+                    if (run >= Math.Max(2, along / 2) && run > end - start)
+                    {
+                        start = j - run + 1;
+                        end = j;
+                    }
+                }
+                if (start < 0)
+                    open = null;
+                else if (open != null && (vertical ? open.StartY == start && open.EndY == end : open.StartX == start && open.EndX == end))
+                    open.Width++;
+                else
+                    lines.Add(open = vertical ? new RemovedLine { StartX = i, EndX = i, StartY = start, EndY = end, Width = 1, Vertical = true }
+                        : new RemovedLine { StartX = start, EndX = end, StartY = i, EndY = i, Width = 1 });
+            }
+            return lines;
+        }
+    }
+
+    internal class RemovedLines : IRemovedLines
+    {
+        readonly List<RemovedLine> items;
+
+        public RemovedLines(List<RemovedLine> items)
+        {
+            this.items = items;
+        }
+
+        IEnumerator IRemovedLines.GetEnumerator() { return items.ToArray().GetEnumerator(); }
+        IRemovedLine IRemovedLines.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        int IRemovedLines.Count { get { return items.Count; } }
     }
 }

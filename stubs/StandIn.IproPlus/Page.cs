@@ -100,7 +100,7 @@ namespace StandIn.IproPlus
                 CurrentImage.Save(FileName, format);
         }
         void IPage.SaveImageArea(string FileName, IMF_FORMAT Format, ref IPRORECT Rect, IMAGEINDEX IMAGEINDEX, bool Append) { throw Com.NotImplemented(); }
-        IRemovedLines IPage.RemoveLines() { throw Com.NotImplemented(); }
+        IRemovedLines IPage.RemoveLines() { return new RemovedLines(RemovedLine.Remove(CurrentImage)); }
         void IPage.ImagePreprocess() { throw Com.NotImplemented(); }
         void IPage.ApplyPreprocessTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
         void IPage.ApplyZoneTemplate(string Name, bool Embedded) { throw Com.NotImplemented(); }
