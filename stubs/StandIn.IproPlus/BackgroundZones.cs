@@ -59,7 +59,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IBackgroundZones.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IBackgroundZone IBackgroundZones.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IBackgroundZone IBackgroundZones.this[int Index] { get { return Com.Item(items, Index); } }
         int IBackgroundZones.Count { get { return items.Count; } }
     }
 }

@@ -4,6 +4,7 @@
  */
 namespace StandIn.IproPlus
 {
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
     static class Com
@@ -27,6 +28,14 @@ namespace StandIn.IproPlus
         internal static COMException InvalidArgument(string what)
         {
             return new COMException("Invalid argument: " + what, E_INVALIDARG);
+        }
+
+        /// <summary>The item at a position of a collection; a position outside it is refused.</summary>
+        internal static T Item<T>(IList<T> items, int index)
+        {
+            if (index < 0 || index >= items.Count)
+                throw InvalidArgument("Index");
+            return items[index];
         }
     }
 }

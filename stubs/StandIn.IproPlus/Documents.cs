@@ -28,7 +28,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IDocuments.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IDocument IDocuments.this[ int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IDocument IDocuments.this[ int Index] { get { return Com.Item(items, Index); } }
         int IDocuments.Count { get { return items.Count; } }
         IDocument IDocuments.Add()
         {

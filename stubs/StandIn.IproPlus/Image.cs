@@ -29,7 +29,7 @@ namespace StandIn.IproPlus
 
         Bitmap Current { get { return page.CurrentImage; } }
 
-        static int Brightness(Color color) { return (color.R * 299 + color.G * 587 + color.B * 114) / 1000; }
+        internal static int Brightness(Color color) { return (color.R * 299 + color.G * 587 + color.B * 114) / 1000; }
 
         /// <summary>The part of the current image that a rectangle covers.</summary>
         Rectangle Clip(IPRORECT rect)
@@ -212,7 +212,7 @@ namespace StandIn.IproPlus
                 for (int j = 0, run = 0; j < along; j++)
                 {
                     Color color = vertical ? image.GetPixel(i, j) : image.GetPixel(j, i);
-                    run = (color.R * 299 + color.G * 587 + color.B * 114) / 1000 < 128 ? run + 1 : 0;
+                    run = Image.Brightness(color) < 128 ? run + 1 : 0;
                     if (run >= Math.Max(2, along / 2) && run > end - start)
                     {
                         start = j - run + 1;
@@ -241,7 +241,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IRemovedLines.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IRemovedLine IRemovedLines.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IRemovedLine IRemovedLines.this[int Index] { get { return Com.Item(items, Index); } }
         int IRemovedLines.Count { get { return items.Count; } }
     }
 }

@@ -127,7 +127,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IImageFiles.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IImageFile IImageFiles.this[int __unnamed000] { get { if (__unnamed000 < 0 || __unnamed000 >= items.Count) throw Com.InvalidArgument("Index"); return items[__unnamed000]; } }
+        IImageFile IImageFiles.this[int __unnamed000] { get { return Com.Item(items, __unnamed000); } }
         int IImageFiles.Count { get { return items.Count; } }
         IEngine IImageFiles.Engine { get { return engine; } }
         IImageFile IImageFiles.Add(string FileName)

@@ -64,7 +64,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IRecognitionLanguages.GetEnumerator() { return Items.GetEnumerator(); }
-        IRecognitionLanguage IRecognitionLanguages.this[int Index] { get { if (Index < 0 || Index >= Items.Length) throw Com.InvalidArgument("Index"); return Items[Index]; } }
+        IRecognitionLanguage IRecognitionLanguages.this[int Index] { get { return Com.Item(Items, Index); } }
         int IRecognitionLanguages.Count { get { return Items.Length; } }
         IEngine IRecognitionLanguages.Engine { get { return engine; } }
         IDocument IRecognitionLanguages.Document { get { return document; } }

@@ -93,7 +93,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IMemoryBitmaps.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IMemoryBitmap IMemoryBitmaps.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IMemoryBitmap IMemoryBitmaps.this[int Index] { get { return Com.Item(items, Index); } }
         int IMemoryBitmaps.Count { get { return items.Count; } }
         IEngine IMemoryBitmaps.Engine { get { return engine; } }
         IMemoryBitmap IMemoryBitmaps.Add(IImageInfo ImgInfo, object Bitmap, object Palette)

@@ -42,7 +42,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IModuleInfos.GetEnumerator() { return items.GetEnumerator(); }
-        IModuleInfo IModuleInfos.this[int __unnamed000] { get { if (__unnamed000 < 0 || __unnamed000 >= items.Length) throw Com.InvalidArgument("Index"); return items[__unnamed000]; } }
+        IModuleInfo IModuleInfos.this[int __unnamed000] { get { return Com.Item(items, __unnamed000); } }
         int IModuleInfos.Count { get { return items.Length; } }
         IEngine IModuleInfos.Engine { get { return engine; } }
     }

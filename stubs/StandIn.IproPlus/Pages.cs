@@ -24,7 +24,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IPages.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IPage IPages.this[ int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IPage IPages.this[ int Index] { get { return Com.Item(items, Index); } }
         int IPages.Count { get { return items.Count; } }
         IEngine IPages.Engine { get { return engine; } }
         IDocument IPages.Document { get { return document; } }

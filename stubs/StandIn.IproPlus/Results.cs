@@ -126,15 +126,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator ICharacters.GetEnumerator() { return items.GetEnumerator(); }
-        ICharacter ICharacters.this[int Index]
-        {
-            get
-            {
-                if (Index < 0 || Index >= items.Count)
-                    throw Com.InvalidArgument("Index");
-                return items[Index];
-            }
-        }
+        ICharacter ICharacters.this[int Index] { get { return Com.Item(items, Index); } }
         int ICharacters.Count { get { return items.Count; } }
     }
 
@@ -216,15 +208,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IOCRZones.GetEnumerator() { return items.GetEnumerator(); }
-        IOCRZone IOCRZones.this[int Index]
-        {
-            get
-            {
-                if (Index < 0 || Index >= items.Count)
-                    throw Com.InvalidArgument("Index");
-                return items[Index];
-            }
-        }
+        IOCRZone IOCRZones.this[int Index] { get { return Com.Item(items, Index); } }
         int IOCRZones.Count { get { return items.Count; } }
         IEngine IOCRZones.Engine { get { return ((IPage)page).Engine; } }
         IDocument IOCRZones.Document { get { return ((IPage)page).Document; } }

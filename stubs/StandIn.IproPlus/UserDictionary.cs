@@ -48,7 +48,7 @@ namespace StandIn.IproPlus
         IEngine IUDSection.Engine { get { return manager.Engine; } }
 
         IEnumerator IUDItems.GetEnumerator() { return Items.ToArray().GetEnumerator(); }
-        IUDItem IUDItems.this[int Index] { get { if (Index < 0 || Index >= Items.Count) throw Com.InvalidArgument("Index"); return Items[Index]; } }
+        IUDItem IUDItems.this[int Index] { get { return Com.Item(Items, Index); } }
         int IUDItems.Count { get { return Items.Count; } }
         IEngine IUDItems.Engine { get { return manager.Engine; } }
         int IUDItems.NewIndex { get { return newIndex; } }

@@ -128,7 +128,7 @@ namespace StandIn.IproPlus
         }
 
         IEnumerator IUserZones.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IUserZone IUserZones.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IUserZone IUserZones.this[int Index] { get { return Com.Item(items, Index); } }
         int IUserZones.Count { get { return items.Count; } }
         IEngine IUserZones.Engine { get { return engine; } }
         IDocument IUserZones.Document { get { return document; } }

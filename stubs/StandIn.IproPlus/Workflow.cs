@@ -103,7 +103,7 @@ namespace StandIn.IproPlus
         public WFSteps(List<WFStep> items) { this.items = items; }
 
         IEnumerator IWFSteps.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IWFStep IWFSteps.this[int __unnamed000] { get { if (__unnamed000 < 0 || __unnamed000 >= items.Count) throw Com.InvalidArgument("Index"); return items[__unnamed000]; } }
+        IWFStep IWFSteps.this[int __unnamed000] { get { return Com.Item(items, __unnamed000); } }
         int IWFSteps.Count { get { return items.Count; } }
     }
 
@@ -114,7 +114,7 @@ namespace StandIn.IproPlus
         public WFObjects(List<WFObject> items) { this.items = items; }
 
         IEnumerator IWFObjects.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IWFObject IWFObjects.this[int __unnamed000] { get { if (__unnamed000 < 0 || __unnamed000 >= items.Count) throw Com.InvalidArgument("Index"); return items[__unnamed000]; } }
+        IWFObject IWFObjects.this[int __unnamed000] { get { return Com.Item(items, __unnamed000); } }
         int IWFObjects.Count { get { return items.Count; } }
         IWFObject IWFObjects.ItemByUniqueID(int ID)
         {
@@ -154,7 +154,7 @@ namespace StandIn.IproPlus
         public WFInfoTags(List<WFInfoTag> items) { this.items = items; }
 
         IEnumerator IWFInfoTags.GetEnumerator() { return items.ToArray().GetEnumerator(); }
-        IWFInfoTag IWFInfoTags.this[int Index] { get { if (Index < 0 || Index >= items.Count) throw Com.InvalidArgument("Index"); return items[Index]; } }
+        IWFInfoTag IWFInfoTags.this[int Index] { get { return Com.Item(items, Index); } }
         int IWFInfoTags.Count { get { return items.Count; } }
     }
 
