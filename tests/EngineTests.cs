@@ -95,7 +95,7 @@ namespace Normenex.JalveRixSDK.Tests
                 Converters converters;
                 Converter html;
                 engine.GetConverters(out converters);
-                converters.GetItem("HTML", out html);
+                converters.GetItem("Converters.Text.HTML", out html);
                 string text = Path.Combine(Path.GetTempPath(), "jalverix-tests.txt");
                 string page = Path.Combine(Path.GetTempPath(), "jalverix-tests.html");
                 document.ConvertResults(text);
@@ -103,6 +103,61 @@ namespace Normenex.JalveRixSDK.Tests
                 Assert.Equal("Invoice 1024\nTotal due: 80 EUR\fThank you for your order\nPayment within 30 days", File.ReadAllText(text));
                 Assert.Contains("<p>Payment within 30 days</p>", File.ReadAllText(page));
                 Assert.DoesNotContain("Invoice", File.ReadAllText(page));
+            }
+        }
+
+        [Fact]
+        public void ConverterOptionsAreReadWrittenSavedLoadedAndCloned()
+        {
+            using (Engine engine = Sdk.CreateEngine())
+            {
+                Document document = Sdk.NewDocument(engine);
+                Page page;
+                document.LoadImage(Sdk.Data("page1.png"), -1, -1, out page);
+                document.LoadImage(Sdk.Data("page2.png"), -1, -1, out page);
+                document.Recognize();
+                Converters converters;
+                Converter text, html, clone;
+                ConverterProperty fileOption, options, title;
+                ConverterEnumValues values;
+                engine.GetConverters(out converters);
+                converters.GetItem("Converters.Text.PlainText", out text);
+                converters.GetItem(1, out html);
+                text.Item("FileOption", out fileOption);
+                fileOption.GetEnumValues(out values);
+                List<string> names = new List<string>();
+                foreach (ConverterEnumValue value in values)
+                    names.Add(value.Name);
+                text.Item(".", out options);
+                Assert.Equal(PROPERTYTYPE.PROPERTYTYPE_ITEM, options.Type);
+                foreach (ConverterProperty option in options)
+                    names.Add(option.Name + (option.Visible ? "" : " (hidden)"));
+                Assert.Equal(new[] { "CONV_FILEOPTIONS_1FILE", "CONV_FILEOPTIONS_1FILEPERPAGE", "FormFeeds", "CodePage", "LineEnd", "Revision (hidden)" }, names);
+                Assert.Throws<COMException>(() => text.Item("OutputMode", out title));
+
+                fileOption.Value = (int)CONV_FILEOPTIONS.CONV_FILEOPTIONS_1FILEPERPAGE;
+                Assert.Throws<COMException>(() => fileOption.Value = (int)CONV_FILEOPTIONS.CONV_FILEOPTIONS_BLANKPAGE);
+                Assert.Throws<COMException>(() => fileOption.Value = "1");
+                document.ConvertResults(Path.Combine(Path.GetTempPath(), "jalverix-options.txt"), text);
+                Assert.Equal("Thank you for your order\nPayment within 30 days", File.ReadAllText(Path.Combine(Path.GetTempPath(), "jalverix-options_2.txt")));
+                string settings = Path.Combine(Path.GetTempPath(), "jalverix-converters.ini");
+                converters.SaveSettings(settings);
+                converters.SetDefaults();
+                Assert.Equal(0, fileOption.Value);
+                converters.LoadSettings(settings);
+                Assert.Equal(1, fileOption.Value);
+
+                converters.CloneConverter(html, "Converters.Text.Orders", out clone);
+                clone.Item("Title", out title);
+                title.Value = "Orders";
+                string output = Path.Combine(Path.GetTempPath(), "jalverix-options.html");
+                document.ConvertResults(output, clone);
+                Assert.Contains("<title>Orders</title>", File.ReadAllText(output));
+                html.Item("Title", out title);
+                Assert.Equal("", title.Value);
+                converters.RemoveClonedConverter(clone);
+                Assert.Equal(2, converters.Count);
+                Assert.Throws<COMException>(() => converters.RemoveClonedConverter(html));
             }
         }
 
@@ -342,7 +397,7 @@ namespace Normenex.JalveRixSDK.Tests
                 workflow.AddWFStep(WFStepCLSIDs.CLSID_SavePages, out step);
                 string output = Path.Combine(Path.GetTempPath(), "jalverix-tests-workflow.txt");
                 step[WFStepParameters.SP_EXP_FILENAMEOUT] = new[] { output };
-                step[WFStepParameters.SP_EXP_CONVERTERNAME] = "Text";
+                step[WFStepParameters.SP_EXP_CONVERTERNAME] = "Converters.Text.PlainText";
                 string file = Path.Combine(Path.GetTempPath(), "jalverix-tests.xwf");
                 workflow.Save(file, "Orders");
                 File.Delete(output);

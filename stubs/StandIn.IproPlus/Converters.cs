@@ -1,6 +1,6 @@
 /*
- * Stand-in for the OCR engine (a native COM server that these machines lack): the Converters object.
- * Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
+ * Stand-in for the OCR engine (a native COM server that these machines lack): the Converters object,
+ * the built-in plain text and HTML converters and their clones, whose options it saves and loads.
  */
 namespace StandIn.IproPlus
 {
@@ -8,6 +8,7 @@ namespace StandIn.IproPlus
     using System.Collections;
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Runtime.InteropServices;
     using Normenex.JalveRix.CSDK.IproPlus;
 
@@ -19,7 +20,7 @@ namespace StandIn.IproPlus
         public Converters(Engine engine)
         {
             this.engine = engine;
-            items = new List<Converter> { new Converter("Text", "Plain text", false), new Converter("HTML", "HTML page", true) };
+            items = new List<Converter> { new Converter("Converters.Text.PlainText", "Plain text", false), new Converter("Converters.Text.HTML", "HTML page", true) };
         }
 
         System.Collections.IEnumerator IConverters.GetEnumerator() { return items.ToArray().GetEnumerator(); }
@@ -39,10 +40,61 @@ namespace StandIn.IproPlus
         }
         int IConverters.Count { get { return items.Count; } }
         IEngine IConverters.Engine { get { return engine; } }
-        void IConverters.SetDefaults() { throw Com.NotImplemented(); }
-        void IConverters.LoadSettings(string FileName) { throw Com.NotImplemented(); }
-        void IConverters.SaveSettings(string FileName) { throw Com.NotImplemented(); }
-        void IConverters.RemoveClonedConverter(object Item) { throw Com.NotImplemented(); }
-        IConverter IConverters.CloneConverter(IConverter Source, string Name) { throw Com.NotImplemented(); }
+        void IConverters.SetDefaults()
+        {
+            foreach (Converter converter in items)
+                converter.SetDefaults();
+        }
+        /// <summary>
+        /// The file holds a "[converter name]" line for each converter and under it one
+        /// "FullName=value" line for each of its options; converters that are not there now are
+        /// passed over, and a line that names no option or holds a bad value is refused before any
+        /// value is set.
+        /// </summary>
+        void IConverters.LoadSettings(string FileName)
+        {
+            List<KeyValuePair<ConverterOption, string>> values = new List<KeyValuePair<ConverterOption, string>>();
+            Converter converter = null;
+            foreach (string line in File.ReadAllLines(FileName).Where(line => line.Trim().Length > 0))
+            {
+                int equals = line.IndexOf('=');
+                if (line.StartsWith("[") && line.EndsWith("]"))
+                    converter = items.Find(c => c.Name == line.Substring(1, line.Length - 2));
+                else if (equals < 0)
+                    throw Com.InvalidArgument("FileName");
+                else if (converter != null)
+                {
+                    ConverterOption option = converter.Options().FirstOrDefault(o => o.FullName == line.Substring(0, equals) && o.Type != PROPERTYTYPE.PROPERTYTYPE_ITEM);
+                    if (option == null)
+                        throw Com.InvalidArgument("FileName");
+                    string text = line.Substring(equals + 1);
+                    option.Copy().Parse(text);
+                    values.Add(new KeyValuePair<ConverterOption, string>(option, text));
+                }
+            }
+            foreach (KeyValuePair<ConverterOption, string> value in values)
+                value.Key.Parse(value.Value);
+        }
+        void IConverters.SaveSettings(string FileName)
+        {
+            File.WriteAllLines(FileName, items.SelectMany(converter => new[] { "[" + converter.Name + "]" }
+                .Concat(converter.Options().Where(option => option.Type != PROPERTYTYPE.PROPERTYTYPE_ITEM).Select(option => option.FullName + "=" + option.Text))));
+        }
+        /// <summary>Item is a position, a name or the converter; a built-in converter is refused.</summary>
+        void IConverters.RemoveClonedConverter(object Item)
+        {
+            Converter converter = Item as Converter ?? (Converter)((IConverters)this)[Item];
+            if (converter.BuiltIn)
+                throw Com.InvalidArgument("Item");
+            items.Remove(converter);
+        }
+        IConverter IConverters.CloneConverter(IConverter Source, string Name)
+        {
+            if (string.IsNullOrEmpty(Name) || items.Exists(converter => converter.Name == Name))
+                throw Com.InvalidArgument("Name");
+            Converter clone = ((Converter)Source).Clone(Name);
+            items.Add(clone);
+            return clone;
+        }
     }
 }

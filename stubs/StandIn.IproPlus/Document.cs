@@ -60,7 +60,7 @@ namespace StandIn.IproPlus
         IPage IDocument.ActivePage { get { throw Com.NotImplemented(); } }
         IStatistics IDocument.Statistics { get { return new Statistics(engine, this, pages.items); } }
         IRecognitionLanguages IDocument.RecognitionLanguages { get { return languages ?? (languages = new RecognitionLanguages(engine, this, engine.Languages)); } }
-        IVerticalDictionaries IDocument.VerticalDictionaries { get { throw Com.NotImplemented(); } }
+        IVerticalDictionaries IDocument.VerticalDictionaries { get { return new VerticalDictionaries(engine, this); } }
         IBarcodeTypes IDocument.BarcodeTypes { get { throw Com.NotImplemented(); } }
         ISettingManager IDocument.SettingManager { get { return settings ?? (settings = new SettingManager(engine, this, engine.Settings.Root.Copy())); } }
         IWFHandler IDocument.WFHandler { get { return handler ?? (handler = new WFHandler(engine, this)); } }
@@ -117,7 +117,7 @@ namespace StandIn.IproPlus
         int IDocument.HNRBoxWidth { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         HNR_STYLE IDocument.HNRStyle { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         bool IDocument.HNRSpaceIncluded { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
-        LANGUAGES IDocument.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        LANGUAGES IDocument.UILang { get { return LANGUAGES.LANG_ENG; } set { UILanguages.Check(value); } }
         string IDocument.LanguagePlus { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         LANGUAGES IDocument.SpellLanguage { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
         bool IDocument.SingleLanguageDetection { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }

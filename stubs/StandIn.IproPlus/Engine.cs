@@ -48,17 +48,17 @@ namespace StandIn.IproPlus
         int IEngine.TimeOut { get { return timeOut; } set { timeOut = value; } }
         IDocuments IEngine.Documents { get { return documents; } }
         IModuleInfos IEngine.ModuleInfos { get { return new ModuleInfos(this); } }
-        IUILanguages IEngine.UILanguages { get { throw Com.NotImplemented(); } }
+        IUILanguages IEngine.UILanguages { get { return new UILanguages(this); } }
         IScanners IEngine.Scanners { get { return scanners ?? (scanners = new Scanners(this)); } }
         IConverters IEngine.Converters { get { return converters; } }
-        IVerticalDictionaries IEngine.VerticalDictionaries { get { throw Com.NotImplemented(); } }
+        IVerticalDictionaries IEngine.VerticalDictionaries { get { return new VerticalDictionaries(this, null); } }
         IRecognitionLanguages IEngine.RecognitionLanguages { get { return Languages; } }
         internal RecognitionLanguages Languages { get { return languages ?? (languages = new RecognitionLanguages(this, null, null)); } }
         ISpellLanguages IEngine.SpellLanguages { get { return new SpellLanguages(this); } }
         IBarcodeTypes IEngine.BarcodeTypes { get { throw Com.NotImplemented(); } }
         IImageFiles IEngine.ImageFiles { get { return imageFiles ?? (imageFiles = new ImageFiles(this)); } }
         IMemoryBitmaps IEngine.MemoryBitmaps { get { return memoryBitmaps ?? (memoryBitmaps = new MemoryBitmaps(this)); } }
-        LANGUAGES IEngine.UILang { get { throw Com.NotImplemented(); } set { throw Com.NotImplemented(); } }
+        LANGUAGES IEngine.UILang { get { return LANGUAGES.LANG_ENG; } set { UILanguages.Check(value); } }
         IUDManager IEngine.UDManager { get { return userDictionary ?? (userDictionary = new UDManager(this)); } }
         ISettingManager IEngine.SettingManager { get { return Settings; } }
         internal SettingManager Settings { get { return settings ?? (settings = new SettingManager(this, null, null)); } }

@@ -4,8 +4,9 @@
  * LANGUAGES is listed, named after the culture whose three-letter ISO name is the language's code
  * (LANG_ENG is English) or, where there is none (a bibliographic code such as LANG_GER), after
  * the code itself. English alone is enabled at first, and a document's languages start as a copy
- * of the engine's. The stand-in has no spelling dictionaries, so its spell language list is empty.
- * Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
+ * of the engine's. The stand-in has no spelling dictionaries, so its spell language list is empty,
+ * nor vertical dictionaries, so those lists are empty too. Its own messages are English, the one
+ * UI language that it lists. Members that no job of the wrapper reaches answer E_NOTIMPL, as a COM server may.
  */
 namespace StandIn.IproPlus
 {
@@ -87,5 +88,52 @@ namespace StandIn.IproPlus
         ISpellLanguage ISpellLanguages.this[int Index] { get { throw Com.InvalidArgument("Index"); } }
         int ISpellLanguages.Count { get { return 0; } }
         IEngine ISpellLanguages.Engine { get { return engine; } }
+    }
+
+    internal class UILanguages : IUILanguages, IUILanguage
+    {
+        readonly Engine engine;
+
+        public UILanguages(Engine engine)
+        {
+            this.engine = engine;
+        }
+
+        /// <summary>The one UI language; another is refused.</summary>
+        internal static void Check(LANGUAGES language)
+        {
+            if (language != LANGUAGES.LANG_ENG)
+                throw Com.InvalidArgument("UILang");
+        }
+
+        IEnumerator IUILanguages.GetEnumerator() { return new IUILanguage[] { this }.GetEnumerator(); }
+        IUILanguage IUILanguages.this[int Index] { get { return Com.Item(new IUILanguage[] { this }, Index); } }
+        int IUILanguages.Count { get { return 1; } }
+        IEngine IUILanguages.Engine { get { return engine; } }
+        LANGUAGES IUILanguage.ID { get { return LANGUAGES.LANG_ENG; } }
+        string IUILanguage.Name { get { return "English"; } }
+        IEngine IUILanguage.Engine { get { return engine; } }
+        string IUILanguage.Name_639_2B { get { return "eng"; } }
+    }
+
+    internal class VerticalDictionaries : IVerticalDictionaries
+    {
+        readonly Engine engine;
+        readonly Document document;
+        readonly IVerticalDictionary[] items = new IVerticalDictionary[0];
+
+        public VerticalDictionaries(Engine engine, Document document)
+        {
+            this.engine = engine;
+            this.document = document;
+        }
+
+        IEnumerator IVerticalDictionaries.GetEnumerator() { return items.GetEnumerator(); }
+        IVerticalDictionary IVerticalDictionaries.this[object Index] { get { throw Com.InvalidArgument("Index"); } }
+        int IVerticalDictionaries.Count { get { return items.Length; } }
+        IEngine IVerticalDictionaries.Engine { get { return engine; } }
+        IDocument IVerticalDictionaries.Document { get { return document; } }
+        void IVerticalDictionaries.EnableAll() { foreach (IVerticalDictionary item in items) item.Enabled = true; }
+        void IVerticalDictionaries.DisableAll() { foreach (IVerticalDictionary item in items) item.Enabled = false; }
     }
 }

@@ -2,7 +2,8 @@
  * Stand-in for the OCR job service's runner (a Windows service that these machines lack): runs the
  * JobItem elements of a job XML one after the other on one document of the engine. A Workflow item
  * loads its Input images, recognizes them when its Type names CWFF_RECOGNIZE and exports through
- * its Converter to its Output when it names CWFF_EXPORTDOC; a SaveJalveRixDocument item saves the
+ * its Converter to its Output when it names CWFF_EXPORTDOC, with the converter options that the
+ * Converter element's Property children set; a SaveJalveRixDocument item saves the
  * document to its Output. Any other class id cannot be created (REGDB_E_CLASSNOTREG, the item's
  * start error). Each item with an OutputXML gets a response file: the request item under
  * JobRequest, and under JobResult its Output files or the RuntimeError that stopped it.
@@ -91,7 +92,23 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobService
                         Converter converter;
                         this.engine.GetConverters(out converters);
                         converters.GetItem(Value(item, "Converter"), out converter);
-                        document.ConvertResults(output, converter);
+                        XElement[] properties = item.Elements("Converter").Descendants("Property").ToArray();
+                        if (properties.Length > 0)
+                        {
+                            // The job's options go to a clone, so the engine's converter keeps its own.
+                            converters.CloneConverter(converter, converter.Name + "#" + (string)item.Attribute("id"), out converter);
+                            foreach (XElement property in properties)
+                                Apply(converter, property);
+                        }
+                        try
+                        {
+                            document.ConvertResults(output, converter);
+                        }
+                        finally
+                        {
+                            if (properties.Length > 0)
+                                converters.RemoveClonedConverter(converter);
+                        }
                         result.Add(new XElement("Output", new XAttribute("file", output)));
                     }
                 }
@@ -118,6 +135,35 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobService
             this.RuntimeErrors.Add(failure == null ? null : new[] { Marshal.GetHRForException(failure) });
             this.RuntimeErrorDescriptions.Add(failure == null ? null : new string[,] { { failure.Message }, { (string)item.Attribute("id") }, { null } });
             this.ResponseXMLFiles.Add(response);
+        }
+
+        /// <summary>
+        /// Sets a converter option from a Property element (propertyname, type, value); the value
+        /// of an enum option is an integer or the name of one of its enum values.
+        /// </summary>
+        private static void Apply(Converter converter, XElement property)
+        {
+            ConverterProperty option;
+            converter.Item((string)property.Attribute("propertyname"), out option);
+            string type = (string)property.Attribute("type"), value = (string)property.Attribute("value");
+            int number;
+            if (type == "boolean")
+                option.Value = bool.Parse(value);
+            else if (type == "double")
+                option.Value = double.Parse(value, System.Globalization.CultureInfo.InvariantCulture);
+            else if (type != "integer")
+                option.Value = value;
+            else if (int.TryParse(value, out number))
+                option.Value = number;
+            else
+            {
+                ConverterEnumValues values;
+                option.GetEnumValues(out values);
+                object named = value;
+                foreach (ConverterEnumValue member in values)
+                    named = member.Name == value ? member.Value : named;
+                option.Value = named;
+            }
         }
 
         private static string Value(XElement item, string name)
