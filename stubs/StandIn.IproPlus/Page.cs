@@ -69,8 +69,8 @@ namespace StandIn.IproPlus
         IDocument IPage.Document { get { return document; } }
         int IPage.FrameCount { get { throw Com.NotImplemented(); } }
         /// <summary>
-        /// The characters of the page, or of one of its OCR zones; the stand-in finds no table
-        /// cells.
+        /// The characters of the page, or of one of its OCR zones; the characters of one table
+        /// cell are not given (CellNumber is refused).
         /// </summary>
         ICharacters IPage.Characters(object OCRZoneIndex, object CellNumber)
         {

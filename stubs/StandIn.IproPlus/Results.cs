@@ -3,7 +3,8 @@
  * recognized page, computed from its text (the .txt file beside the image). The text is laid out
  * as a grid over the image: line i, column j of the text is the cell (j, i) of the image's width
  * divided by the longest line and its height divided by the number of lines. Each paragraph (lines
- * between blank lines) is one flowing-text OCR zone. A '~' in the text stands for a character that
+ * between blank lines) is one flowing-text OCR zone, or a table zone when each of its lines holds
+ * tab-separated fields (its cells: TableCells.cs). A '~' in the text stands for a character that
  * could not be read: it is counted as rejected, with confidence 100, and its word as suspect.
  */
 namespace StandIn.IproPlus
@@ -24,6 +25,8 @@ namespace StandIn.IproPlus
         internal readonly IPRORECT[] Boxes;
         /// <summary>First and last character index of each paragraph.</summary>
         internal readonly List<int[]> Paragraphs = new List<int[]>();
+        /// <summary>The cells of the table zones asked for, by the first character of their paragraph.</summary>
+        internal readonly Dictionary<int, TableCells> Tables = new Dictionary<int, TableCells>();
 
         public Layout(string text, string imageFile)
         {
@@ -55,6 +58,12 @@ namespace StandIn.IproPlus
         internal IEnumerable<int> Characters(int first, int last)
         {
             return Enumerable.Range(first, last - first + 1).Where(index => Text[index] != '\n');
+        }
+
+        /// <summary>Whether each line of the paragraph holds tab-separated fields.</summary>
+        internal bool IsTable(int[] paragraph)
+        {
+            return Text.Substring(paragraph[0], paragraph[1] - paragraph[0] + 1).Split('\n').All(line => line.IndexOf('\t') >= 0);
         }
 
         internal IPRORECT Bounds(int first, int last)
@@ -89,7 +98,7 @@ namespace StandIn.IproPlus
         int IStatistics.RejectedCharNum { get { return Sum(page => page.Layout.Text.Count(c => c == Layout.Rejected)); } }
         int IStatistics.SuspectWordNum { get { return Sum(page => page.Layout.Words.Count(word => word.IndexOf(Layout.Rejected) >= 0)); } }
         int IStatistics.ZoneNum { get { return Sum(page => page.Layout.Paragraphs.Count); } }
-        int IStatistics.TableNum { get { return 0; } }
+        int IStatistics.TableNum { get { return Sum(page => page.Layout.Paragraphs.Count(page.Layout.IsTable)); } }
         int IStatistics.GraphicsNum { get { return 0; } }
         int IStatistics.RecognitionTime { get { return Sum(page => page.RecognitionTime); } }
         int IStatistics.ImageLoadTime { get { return Sum(page => page.ImageLoadTime); } }
@@ -134,6 +143,7 @@ namespace StandIn.IproPlus
     {
         readonly Page page;
         internal readonly int First, Last, UniqueID;
+        readonly bool table;
 
         public OCRZone(Page page, int[] paragraph, int uniqueID)
         {
@@ -141,13 +151,14 @@ namespace StandIn.IproPlus
             First = paragraph[0];
             Last = paragraph[1];
             UniqueID = uniqueID;
+            table = page.Layout.IsTable(paragraph);
         }
 
         IPRORECT Bounds { get { return page.Layout.Bounds(First, Last); } }
 
         IEngine IOCRZone.Engine { get { return ((IPage)page).Engine; } }
         IDocument IOCRZone.Document { get { return ((IPage)page).Document; } }
-        ZONETYPE IOCRZone.Type { get { return ZONETYPE.WT_FLOW; } }
+        ZONETYPE IOCRZone.Type { get { return table ? ZONETYPE.WT_TABLE : ZONETYPE.WT_FLOW; } }
         IPRORECT IOCRZone.BoundingRect { get { return Bounds; } }
         int IOCRZone.RectCount { get { return 1; } }
         int IOCRZone.PointCount { get { return 4; } }
@@ -183,7 +194,7 @@ namespace StandIn.IproPlus
         bool IOCRZone.CheckFullLines { get { return false; } }
         bool IOCRZone.IncludePunctuation { get { return false; } }
         bool IOCRZone.CorrectProperNames { get { return false; } }
-        ITableCells IOCRZone.TableCells { get { return null; } }
+        ITableCells IOCRZone.TableCells { get { return table ? TableCells.Of(page, First, Last) : null; } }
         string IOCRZone.FormFieldName { get { return ""; } }
         int IOCRZone.UniqueID { get { return UniqueID; } }
     }
