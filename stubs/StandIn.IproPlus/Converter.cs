@@ -77,9 +77,15 @@ namespace StandIn.IproPlus
                 option.SetDefault();
         }
 
+        /// <summary>The option (not a group) of a full name, or null.</summary>
+        internal ConverterOption Find(string fullName)
+        {
+            return Options().FirstOrDefault(option => option.FullName == fullName && option.Type != PROPERTYTYPE.PROPERTYTYPE_ITEM);
+        }
+
         object Option(string name)
         {
-            return Options().First(option => option.FullName == name).Value;
+            return Find(name).Value;
         }
 
         /// <summary>
@@ -129,7 +135,7 @@ namespace StandIn.IproPlus
         {
             get
             {
-                ConverterOption option = Name == "." ? options : Options().FirstOrDefault(item => item.FullName == Name && item != options);
+                ConverterOption option = Name == "." ? options : Find(Name);
                 if (option == null)
                     throw Com.InvalidArgument("Name");
                 return option;

@@ -41,15 +41,18 @@ namespace StandIn.IproPlus
         internal object Value
         {
             get { return value; }
-            set
-            {
-                bool typed = Type == PROPERTYTYPE.PROPERTYTYPE_BOOL ? value is bool : Type == PROPERTYTYPE.PROPERTYTYPE_INT ? value is int
-                    : Type == PROPERTYTYPE.PROPERTYTYPE_STRING ? value is string
-                    : Type == PROPERTYTYPE.PROPERTYTYPE_ENUM && (value is int || value is Enum) && enumValues.Items.Exists(member => member.Value == Convert.ToInt32(value));
-                if (!typed)
-                    throw Com.InvalidArgument("Value");
-                this.value = Type == PROPERTYTYPE.PROPERTYTYPE_ENUM ? Convert.ToInt32(value) : value;
-            }
+            set { this.value = Checked(value); }
+        }
+
+        /// <summary>The value as the option holds it; one of another type, or outside the enum, is refused.</summary>
+        object Checked(object value)
+        {
+            bool typed = Type == PROPERTYTYPE.PROPERTYTYPE_BOOL ? value is bool : Type == PROPERTYTYPE.PROPERTYTYPE_INT ? value is int
+                : Type == PROPERTYTYPE.PROPERTYTYPE_STRING ? value is string
+                : Type == PROPERTYTYPE.PROPERTYTYPE_ENUM && (value is int || value is Enum) && enumValues.Items.Exists(member => member.Value == Convert.ToInt32(value));
+            if (!typed)
+                throw Com.InvalidArgument("Value");
+            return Type == PROPERTYTYPE.PROPERTYTYPE_ENUM ? Convert.ToInt32(value) : value;
         }
 
         /// <summary>This option and the options below it.</summary>
@@ -60,8 +63,7 @@ namespace StandIn.IproPlus
 
         internal void SetDefault()
         {
-            foreach (ConverterOption option in All())
-                option.value = option.defaultValue;
+            value = defaultValue;
         }
 
         internal ConverterOption Copy()
@@ -74,12 +76,12 @@ namespace StandIn.IproPlus
         /// <summary>The value as a settings file holds it.</summary>
         internal string Text { get { return Convert.ToString(value, CultureInfo.InvariantCulture); } }
 
-        /// <summary>Sets the value from its text in a settings file.</summary>
-        internal void Parse(string text)
+        /// <summary>The value of its text in a settings file, checked but not set.</summary>
+        internal object Parse(string text)
         {
             try
             {
-                Value = Type == PROPERTYTYPE.PROPERTYTYPE_BOOL ? bool.Parse(text) : Type == PROPERTYTYPE.PROPERTYTYPE_STRING ? text : (object)int.Parse(text, CultureInfo.InvariantCulture);
+                return Checked(Type == PROPERTYTYPE.PROPERTYTYPE_BOOL ? bool.Parse(text) : Type == PROPERTYTYPE.PROPERTYTYPE_STRING ? text : (object)int.Parse(text, CultureInfo.InvariantCulture));
             }
             catch (Exception error) when (error is FormatException || error is OverflowException)
             {

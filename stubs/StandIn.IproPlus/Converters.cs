@@ -53,7 +53,7 @@ namespace StandIn.IproPlus
         /// </summary>
         void IConverters.LoadSettings(string FileName)
         {
-            List<KeyValuePair<ConverterOption, string>> values = new List<KeyValuePair<ConverterOption, string>>();
+            List<KeyValuePair<ConverterOption, object>> values = new List<KeyValuePair<ConverterOption, object>>();
             Converter converter = null;
             foreach (string line in File.ReadAllLines(FileName).Where(line => line.Trim().Length > 0))
             {
@@ -64,16 +64,14 @@ namespace StandIn.IproPlus
                     throw Com.InvalidArgument("FileName");
                 else if (converter != null)
                 {
-                    ConverterOption option = converter.Options().FirstOrDefault(o => o.FullName == line.Substring(0, equals) && o.Type != PROPERTYTYPE.PROPERTYTYPE_ITEM);
+                    ConverterOption option = converter.Find(line.Substring(0, equals));
                     if (option == null)
                         throw Com.InvalidArgument("FileName");
-                    string text = line.Substring(equals + 1);
-                    option.Copy().Parse(text);
-                    values.Add(new KeyValuePair<ConverterOption, string>(option, text));
+                    values.Add(new KeyValuePair<ConverterOption, object>(option, option.Parse(line.Substring(equals + 1))));
                 }
             }
-            foreach (KeyValuePair<ConverterOption, string> value in values)
-                value.Key.Parse(value.Value);
+            foreach (KeyValuePair<ConverterOption, object> value in values)
+                value.Key.Value = value.Value;
         }
         void IConverters.SaveSettings(string FileName)
         {

@@ -89,11 +89,9 @@ namespace StandIn.IproPlus
         /// <summary>Moves the edges after edge index by delta pixels; a width or height must stay positive.</summary>
         static void Resize(int[] edges, int index, int size, string what)
         {
-            if (index < 0 || index >= edges.Length - 1)
-                throw Com.InvalidArgument(what);
+            int delta = size - Size(edges, index, what);
             if (size <= 0)
                 throw Com.InvalidArgument(what == "Column" ? "Width" : "Height");
-            int delta = size - (edges[index + 1] - edges[index]);
             for (int i = index + 1; i < edges.Length; i++)
                 edges[i] += delta;
         }
