@@ -94,11 +94,12 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // With no handler attached the loop is skipped, but Release(Document) below still
                 // runs.
-                if (pParent.pDocumentAddedHandler != null)
+                DocumentAddedHandler pHandler = pParent.pDocumentAddedHandler;
+                if (pHandler != null)
                 {
                     // GetInvocationList returns a snapshot array, so subscribing or unsubscribing
                     // during the loop does not change which handlers this callback visits.
-                    Delegate[] pDelegates = pParent.pDocumentAddedHandler.GetInvocationList();
+                    Delegate[] pDelegates = pHandler.GetInvocationList();
                     for (int i = 0; i < pDelegates.Length; i++)
                     {
                         Delegate pDelegate = pDelegates[i];
@@ -287,7 +288,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         [SecuritySafeCritical]
         public override  int GetHashCode() 
         {
-            return (int)(System.IntPtr)UniqueID;
+            return UniqueID.GetHashCode();
         }
         public string Name
         {
@@ -457,7 +458,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     Marshal.ReleaseComObject(pIConnectionPoint);
                     iCookie = 0;
                 }
-                iRefCount = iRefCount - 1;
+                if (iRefCount > 0)
+                {
+                    iRefCount = iRefCount - 1;
+                }
             }
             finally
             {
