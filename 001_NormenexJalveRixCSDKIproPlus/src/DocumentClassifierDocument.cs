@@ -151,7 +151,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public override  int GetHashCode() 
         {
             // Uses the same UniqueID as Equals, so equal documents hash equal.
-            return (int)(System.IntPtr)UniqueID;
+            return UniqueID.GetHashCode();
         }
         public bool Hidden
         {
