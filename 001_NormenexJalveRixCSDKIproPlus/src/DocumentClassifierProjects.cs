@@ -350,8 +350,11 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     Marshal.ReleaseComObject(connectionPoint);
                     iCookie = 0;
                 }
-                // Decremented on every call, whether or not a connection exists.
-                iRefCount--;
+                // Decremented on every call while any subscription is counted, never below zero.
+                if (iRefCount > 0)
+                {
+                    iRefCount--;
+                }
             }
             finally
             {
