@@ -137,7 +137,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public override int GetHashCode()
         {
             IntPtr uniqueID = this.UniqueID;
-            return (int)uniqueID;
+            return uniqueID.GetHashCode();
         }
 
         /// <summary>
