@@ -603,9 +603,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     iCookie = 0;
                 }
 
-                // The decrement runs on every call, whether or not the connection was torn down
-                // above.
-                iRefCount = iRefCount - 1;
+                // The decrement runs on every call that finds a positive count, whether or not the
+                // connection was torn down above.
+                if (iRefCount > 0)
+                    iRefCount = iRefCount - 1;
             }
             finally
             {
@@ -800,6 +801,15 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // strStack. Both set the interface to null.
             if (disposing)
             {
+                lock (this)
+                {
+                    if (iCookieIFormTemplateLibraryEvents != 0)
+                    {
+                        iCookieIFormTemplateLibraryEventsRefCount = 1;
+                        Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                    }
+                }
+
                 ReleaseInterface();
             }
             else
