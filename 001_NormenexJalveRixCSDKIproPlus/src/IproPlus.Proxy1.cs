@@ -526,10 +526,12 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             
             remove
             {
-                // Unadvise runs on every removal, even when value was never added, so the count
-                // drops anyway.
+                // Unadvise runs only when value was taken out of the list, so removing a handler
+                // that was never added leaves the count as it is.
+                ProgressHandler pOld = pProgressHandler;
                 pProgressHandler -= value;
-                Unadvise(typeof(IWFProgressEvents), ref iCookieIWFProgressEvents, ref iCookieIWFProgressEventsRefCount); 
+                if (!object.ReferenceEquals(pOld, pProgressHandler))
+                    Unadvise(typeof(IWFProgressEvents), ref iCookieIWFProgressEvents, ref iCookieIWFProgressEventsRefCount); 
             }
 
         }
@@ -550,8 +552,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Taking this handler out does not disconnect while an OnStepStateChanged handler
                 // still holds a count.
+                StepProgressHandler pOld = pStepProgressHandler;
                 pStepProgressHandler -= value;
-                Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
+                if (!object.ReferenceEquals(pOld, pStepProgressHandler))
+                    Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
             }
 
         }
@@ -571,8 +575,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Decrements the shared step counter; the disconnect happens only when this
                 // removal is the last one left.
+                StepStateChangedHandler pOld = pStepStateChangedHandler;
                 pStepStateChangedHandler -= value;
-                Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
+                if (!object.ReferenceEquals(pOld, pStepStateChangedHandler))
+                    Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
             }
 
         }
@@ -792,7 +798,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         /// <param name="p">Reserved.</param>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool p)
         {
-            // As in the other wrappers; the event connections are not touched here.
+            // As in the other wrappers, after the event connections are dropped.
+            UnadviseAll();
             if (p)
             {
                 DisposeClass(); 
@@ -802,6 +809,33 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 DisposeAndGenerateStackTrace(); 
             }        
         }
+        private void UnadviseAll()
+        {
+            try
+            {
+                if (iCookieIWFProgressEvents != 0)
+                {
+                    iCookieIWFProgressEventsRefCount = 1;
+                    Unadvise(typeof(IWFProgressEvents), ref iCookieIWFProgressEvents, ref iCookieIWFProgressEventsRefCount);
+                }
+                if (iCookieIWFStepProgressEvents != 0)
+                {
+                    iCookieIWFStepProgressEventsRefCount = 1;
+                    Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount);
+                }
+            }
+            catch
+            {
+            }
+            iCookieIWFProgressEvents = 0;
+            iCookieIWFProgressEventsRefCount = 0;
+            iCookieIWFStepProgressEvents = 0;
+            iCookieIWFStepProgressEventsRefCount = 0;
+            pProgressHandler = null;
+            pStepProgressHandler = null;
+            pStepStateChangedHandler = null;
+        }
+
         /// <summary>Releases all resources used.</summary>
         public void Dispose()
         {
