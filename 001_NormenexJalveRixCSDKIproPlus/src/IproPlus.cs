@@ -87,7 +87,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
   /// </summary>
   public enum RSDPP : int // RSDPP_
   {
-    RSDPP_LAST = 67, // Last item (i.e. RSDPP_BCHECK)
+    RSDPP_LAST = RSDPP_BCHECK, // Last item (i.e. RSDPP_BCHECK)
     RSDPP_BCHECK = 66, // Bank Check
     RSDPP_PCHECK = 65, // Personal Check
     RSDPP_USCHECK = 64, // US Check
