@@ -579,8 +579,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 				// Removal runs in the reverse order: the handler is taken out first so later
 				// callbacks skip it, then Unadvise disconnects only if this was the last counted
 				// subscription.
-				this.pPageStateChangedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPageStateChangedHandler != (this.pPageStateChangedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -593,8 +593,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pActivePageChangedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pActivePageChangedHandler != (this.pActivePageChangedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -607,8 +607,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pStatisticsChangedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pStatisticsChangedHandler != (this.pStatisticsChangedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -621,8 +621,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPageInsertedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPageInsertedHandler != (this.pPageInsertedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -635,8 +635,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPageRemovedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPageRemovedHandler != (this.pPageRemovedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -649,8 +649,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPagesRemovedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPagesRemovedHandler != (this.pPagesRemovedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -663,8 +663,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPageMovedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPageMovedHandler != (this.pPageMovedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -677,8 +677,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPagesMovedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPagesMovedHandler != (this.pPagesMovedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -691,8 +691,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pImageChangedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pImageChangedHandler != (this.pImageChangedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -705,8 +705,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				this.pPagesReorderedHandler -= value;
-				Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+				if (this.pPagesReorderedHandler != (this.pPagesReorderedHandler -= value))
+					Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
 			}
 		}
 
@@ -790,13 +790,24 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		}
 
 		/// <summary>
-		/// True releases the interface silently; false takes the tracing path, which writes
+		/// True closes any open event connection and releases the interface silently; false takes the tracing path, which writes
 		/// strStack before releasing.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool p)
 		{
 			if (p)
 			{
+				if (this.iCookieIPagesEvents != 0)
+				{
+					this.iCookieIPagesEventsRefCount = 1;
+					try
+					{
+						Unadvise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount);
+					}
+					catch
+					{
+					}
+				}
 				ReleaseInterface();
 			}
 			else
