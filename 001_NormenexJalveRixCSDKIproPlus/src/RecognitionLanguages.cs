@@ -353,9 +353,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pPoint);
                     iCookie = 0;
                 }
-                // Decremented on every call, including the one that disconnected, so that case
-                // ends at 0.
-                iRefCount--;
+                // Decremented on every call that finds a positive count, including the one that
+                // disconnected, so that case ends at 0.
+                if (iRefCount > 0)
+                    iRefCount--;
             }
             finally
             {
