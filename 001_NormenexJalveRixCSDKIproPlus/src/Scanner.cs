@@ -1188,7 +1188,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool p)
         {
             // Both branches release the same COM reference; the false branch also writes strStack
-            // first. Neither branch disconnects the event sink or clears the handler fields.
+            // first. The event sink is disconnected before either branch runs, and the handler
+            // fields are left as they are.
+            if ((object)this.pInterface != null && this.iCookieIScannerEvents != 0)
+            {
+                try { this.iCookieIScannerEventsRefCount = 1; Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount); }
+                catch { }
+            }
             if (p)
             {
                 DestroyRelease();
