@@ -100,6 +100,20 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IScanners p = this.pInterface;
                 if (p != null)
                 {
+                    if (this.iCookieIScannersEvents != 0)
+                    {
+                        try
+                        {
+                            System.Guid riid = typeof(IScannersEvents).GUID;
+                            ((IConnectionPointContainer)p).FindConnectionPoint(ref riid, out IConnectionPoint point);
+                            point.Unadvise(this.iCookieIScannersEvents);
+                            Marshal.ReleaseComObject(point);
+                        }
+                        catch
+                        {
+                        }
+                        this.iCookieIScannersEvents = 0;
+                    }
                     Marshal.ReleaseComObject((object)p);
                 }
             }
