@@ -22,8 +22,12 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		}
 
+		[SecuritySafeCritical]
 		public void CleanUpNativeData(IntPtr pNativeData)
 		{
+			if (pNativeData != IntPtr.Zero) {
+				Marshal.Release(pNativeData);
+			}
 		}
 
 		public int GetNativeDataSize()
