@@ -224,7 +224,12 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
         private void OnProcessProcessExited(object sender, EventArgs e)
         {
             this.OnFileChanged(true);
-            this.CancelEdit();
+            this.synchronizationcontext.Post(
+                new SendOrPostCallback(
+                    (object obj) =>
+                    {
+                        this.CancelEdit();
+                    }), null);
         }
 
         /// <summary>
@@ -263,7 +268,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
                 {
                     this.Editing(true);
                 }
-                if (this.process.HasExited)
+                if (this.process == null || this.process.HasExited)
                 {
                     this.CancelEdit();
                     throw new Exception("Can't start appropriate editor!");
