@@ -662,6 +662,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK
                         attribbuilder = new CustomAttributeBuilder(typeof(DefaultValueAttribute).GetConstructor(new Type[] { typeof(int) }), new object[] { (int)converter.Value });
                         break;
                     default:
+                        ilconstructor.Emit(OpCodes.Pop);
                         return;
                 }
 
