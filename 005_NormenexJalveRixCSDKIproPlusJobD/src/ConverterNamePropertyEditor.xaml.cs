@@ -96,6 +96,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
             }
 
             // The empty first entry lets the user choose no converter.
+            string selectedName = ConverterName;
+            ComboBox.Items.Clear();
             ComboBox.Items.Add("");
 
             foreach (string converter in converters)
@@ -105,7 +107,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
 
             // Selection matches by string value, so a null name or one missing from the chosen
             // list leaves nothing selected.
-            ComboBox.SelectedItem = ConverterName;
+            ComboBox.SelectedItem = selectedName;
         } //end of OnLoaded
 
         /// <summary>
