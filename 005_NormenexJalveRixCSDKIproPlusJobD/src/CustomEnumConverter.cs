@@ -147,7 +147,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
           int flags = (int)value;
           // Zero has no bits to test, so it is looked up directly.
           if (flags == 0)
-            return description.EnumToString[value];
+            return description.EnumToString.ContainsKey(value) ? description.EnumToString[value] : base.ConvertTo(context, culture, value, destinationType);
           List<string> names = new List<string>();
           // Every entry that shares a bit with the value is listed, so 3 gives "Alpha, Beta"; a
           // combined member equal to 3 would be listed as well.
