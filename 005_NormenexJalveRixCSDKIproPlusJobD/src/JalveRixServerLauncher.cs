@@ -203,7 +203,17 @@ internal static class JalveRixServerLauncher
             jobdatadescription.FileDescriptions = filedescriptions.ToArray();
 
             descriptor.client.SetJobDataDescription(job.messageid, jobdatadescription);
-            descriptor.client.StartJob(job.messageid, 86400, Normenex.JalveRix.Server.CommonMeta.JobPriority.Normal, null);
+            // A Cancel that ran while the job was being prepared leaves the folder to Launch.
+            lock (descriptor)
+            {
+                if (descriptor.cancelled)
+                {
+                    try { Directory.Delete(descriptor.directory, true); }
+                    catch { }
+                    return;
+                }
+                descriptor.client.StartJob(job.messageid, 86400, Normenex.JalveRix.Server.CommonMeta.JobPriority.Normal, null);
+            }
 
             // Polling runs on a thread-pool thread, so Launch returns as soon as the job has
             // started.
@@ -311,6 +321,7 @@ internal static class JalveRixServerLauncher
                     message.StartError = OpenFailedError;
                 else
                 {
+                    string[] outputpaths = new string[downloadurls.Count()];
                     Parallel.For(0, downloadurls.Count(), delegate(int i)
                         {
                             // Each download gets its own GUID file name, so parallel downloads
@@ -328,19 +339,22 @@ internal static class JalveRixServerLauncher
                                     try { downloadedxmls.Add(jobdatadescription.FileDescriptions[i].DocumentId, XDocument.Load(outputfile)); }
                                     catch { }
                             else
-                                lock (downloadedfiles)
-                                {
-                                    // Other result files are grouped in one list per DocumentId
-                                    // and appended as each parallel download completes.
-                                    List<string> files = null;
-                                    if (!downloadedfiles.TryGetValue(jobdatadescription.FileDescriptions[i].DocumentId, out files))
-                                    {
-                                        files = new List<string>();
-                                        downloadedfiles.Add(jobdatadescription.FileDescriptions[i].DocumentId, files);
-                                    }
-                                    files.Add(outputfile);
-                                }
+                                outputpaths[i] = outputfile;
                         });
+
+                    // Other result files are grouped in one list per DocumentId and appended in
+                    // description order once all downloads have completed.
+                    for (int i = 0; i < outputpaths.Length; i++)
+                    {
+                        if (outputpaths[i] == null) continue;
+                        List<string> files = null;
+                        if (!downloadedfiles.TryGetValue(jobdatadescription.FileDescriptions[i].DocumentId, out files))
+                        {
+                            files = new List<string>();
+                            downloadedfiles.Add(jobdatadescription.FileDescriptions[i].DocumentId, files);
+                        }
+                        files.Add(outputpaths[i]);
+                    }
                 }
 
                 ProcessOutput(descriptor, message, downloadedfiles, downloadedxmls);
