@@ -444,7 +444,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
       // return synchronously or asynchronously
       if (synchron)
         waithandle.Set();
-      else
+      else if (Ready != null)
         Ready();
     }
 
