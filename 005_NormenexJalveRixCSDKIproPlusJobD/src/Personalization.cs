@@ -1,7 +1,7 @@
 /*
  * Holds the developer-mode flag read from the application settings, which the converters and
- * descriptors check to pick friendly or developer names. If the settings are not loaded yet, the
- * static constructor waits for SettingsLoaded, reads the flag once and unsubscribes.
+ * descriptors check to pick friendly or developer names. The static constructor reads the flag at
+ * once and also listens for SettingsLoaded, reading the flag again once and unsubscribing.
  */
 using System.Windows;
 using System.Configuration;
@@ -17,6 +17,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
       {
         Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.Properties.Settings.Default.SettingsLoaded +=
           new SettingsLoadedEventHandler(OnSettingsLoaded);
+        DeveloperMode = Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.Properties.Settings.Default.DeveloperMode;
       }
       else
       {
