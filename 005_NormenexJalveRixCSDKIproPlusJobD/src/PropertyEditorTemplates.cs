@@ -110,17 +110,19 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
                         break;
                 }
 
-                var textDialogue = new TextView(persistText);
-                textDialogue.Text = title;
+                using (var textDialogue = new TextView(persistText))
+                {
+                    textDialogue.Text = title;
 
-                // Any result other than OK, such as a cancelled dialog, returns without touching
-                // the property.
-                if (textDialogue.ShowDialog() != DialogResult.OK)
-                    return;
+                    // Any result other than OK, such as a cancelled dialog, returns without touching
+                    // the property.
+                    if (textDialogue.ShowDialog() != DialogResult.OK)
+                        return;
 
-                // Assigning through PropertyValue pushes the edited text back into the designer
-                // model.
-                propertyValue.Value = textDialogue.PersistText.Text;
+                    // Assigning through PropertyValue pushes the edited text back into the designer
+                    // model.
+                    propertyValue.Value = textDialogue.PersistText.Text;
+                }
             }), propertyValue);
 		}
 	}
