@@ -112,7 +112,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
             this.Output = null;
             // Output is set to null just before this lookup, so a node without an Output value
             // leaves it null rather than keeping a value from an earlier Load.
-            var output_node = node.XPathEvaluate(".//Output/@value").Cast<XAttribute>().FirstOrDefault();
+            var output_node = ((System.Collections.IEnumerable)node.XPathEvaluate(".//Output/@value")).Cast<XAttribute>().FirstOrDefault();
             if (output_node != null)
             {
                 this.Output = output_node.Value;
