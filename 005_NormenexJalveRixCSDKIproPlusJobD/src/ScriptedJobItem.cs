@@ -303,15 +303,15 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
             base.Load(node);
             // Only the element's own debug attribute is read; when it is absent, Debug keeps its
             // current value.
-            var debug_node = node.XPathEvaluate("./@debug").Cast<XAttribute>().FirstOrDefault();
+            var debug_node = ((System.Collections.IEnumerable)node.XPathEvaluate("./@debug")).Cast<XAttribute>().FirstOrDefault();
             if (debug_node != null)
             {
                 this.Debug = debug_node.Value.ParseBoolean();
             }
             // Cleared first, so an element without a parameters child leaves XMLParameters null.
             this.XMLParameters = null;
-            // Value joins all text within the element, and the setter normalizes its line endings.
-            this.CSharpScript = node.Value;
+            // The element's own text nodes are joined, and the setter normalizes their line endings.
+            this.CSharpScript = String.Concat(node.Nodes().OfType<XText>().Select(t => t.Value));
             // The first child element other than OutputXML becomes the parameters and the loop
             // stops. XML comments are not elements and are skipped.
             foreach (XElement parameter in node.Elements())
