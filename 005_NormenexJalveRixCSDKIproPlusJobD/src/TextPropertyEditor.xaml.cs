@@ -119,17 +119,19 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
                     caption = "C# Script";
                     break;
             }
-            TextView textView = new TextView(pt);
-            textView.Text = caption;
-
-            System.Windows.Forms.DialogResult res = textView.ShowDialog();
-            // Cancel or any other non-OK result leaves Text unchanged.
-            if (res != System.Windows.Forms.DialogResult.OK)
+            using (TextView textView = new TextView(pt))
             {
-                return;
+                textView.Text = caption;
+
+                System.Windows.Forms.DialogResult res = textView.ShowDialog();
+                // Cancel or any other non-OK result leaves Text unchanged.
+                if (res != System.Windows.Forms.DialogResult.OK)
+                {
+                    return;
+                }
+
+                this.Text = textView.PersistText.Text;
             }
- 
-            this.Text = textView.PersistText.Text;
         }
         #endregion
     }
