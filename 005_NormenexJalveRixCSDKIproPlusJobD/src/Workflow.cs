@@ -198,9 +198,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
                             {
                                 type = WORKFLOWTYPE.CWFF_ZONEIMG;
                             }
-                            else if (classid == WFStepCLSIDs.CLSID_MarkText || classid == WFStepCLSIDs.CLSID_ProofReadPage)
+                            else if (classid == WFStepCLSIDs.CLSID_MarkText)
                             {
                                 type = WORKFLOWTYPE.CWFF_MARKTEXT;
+                            }
+                            else if (classid == WFStepCLSIDs.CLSID_ProofReadPage)
+                            {
+                                type = WORKFLOWTYPE.CWFF_PROOFREAD;
                             }
                             else if (classid == WFStepCLSIDs.CLSID_ClassifyPage)
                             {
@@ -251,7 +255,11 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn
                                     if (param.Name == WFStepParameters.SP_EXP_CONVERTERNAME)
                                     {
                                         String converter = (String)param.Value;
-                                        if (Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.Properties.Settings.Default.Converters.Contains(converter)) break;
+                                        if (Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.Properties.Settings.Default.Converters.Contains(converter))
+                                        {
+                                            wkf.Converter = converter;
+                                            break;
+                                        }
                                         else throw new Exception(String.Format("Unknown converter:\"{0}\"."
                                             , converter));
                                     }
