@@ -320,6 +320,28 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             if (p)
             {
+                if (this.iCookieIDocumentCheckEvents != 0)
+                {
+                    this.iCookieIDocumentCheckEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IDocumentCheckEvents), ref this.iCookieIDocumentCheckEvents, ref this.iCookieIDocumentCheckEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
+                if (this.iCookieIDocumentEvents != 0)
+                {
+                    this.iCookieIDocumentEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 this.DisposeManaged();
             }
             else
@@ -1719,8 +1741,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // only on the last counted remove.
             remove
             {
-                this.pCheckHandler = (CheckHandler) Delegate.Remove(this.pCheckHandler, value);
-                this.Unadvise(typeof(IDocumentCheckEvents), ref this.iCookieIDocumentCheckEvents, ref this.iCookieIDocumentCheckEventsRefCount);
+                if (this.pCheckHandler != (this.pCheckHandler = (CheckHandler) Delegate.Remove(this.pCheckHandler, value)))
+                    this.Unadvise(typeof(IDocumentCheckEvents), ref this.iCookieIDocumentCheckEvents, ref this.iCookieIDocumentCheckEventsRefCount);
             }
         }
 
@@ -1737,8 +1759,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pCanContinueHandler = (CanContinueHandler) Delegate.Remove(this.pCanContinueHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pCanContinueHandler != (this.pCanContinueHandler = (CanContinueHandler) Delegate.Remove(this.pCanContinueHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1755,8 +1777,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pDocumentClosedHandler = (DocumentClosedHandler) Delegate.Remove(this.pDocumentClosedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pDocumentClosedHandler != (this.pDocumentClosedHandler = (DocumentClosedHandler) Delegate.Remove(this.pDocumentClosedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1772,8 +1794,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pDocumentLoadedHandler = (DocumentLoadedHandler) Delegate.Remove(this.pDocumentLoadedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pDocumentLoadedHandler != (this.pDocumentLoadedHandler = (DocumentLoadedHandler) Delegate.Remove(this.pDocumentLoadedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1789,8 +1811,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pDocumentSavedHandler = (DocumentSavedHandler) Delegate.Remove(this.pDocumentSavedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pDocumentSavedHandler != (this.pDocumentSavedHandler = (DocumentSavedHandler) Delegate.Remove(this.pDocumentSavedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1806,8 +1828,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pStatisticsChangedHandler = (StatisticsChangedHandler) Delegate.Remove(this.pStatisticsChangedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pStatisticsChangedHandler != (this.pStatisticsChangedHandler = (StatisticsChangedHandler) Delegate.Remove(this.pStatisticsChangedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1824,8 +1846,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pThumbnailsChangedHandler = (ThumbnailsChangedHandler) Delegate.Remove(this.pThumbnailsChangedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pThumbnailsChangedHandler != (this.pThumbnailsChangedHandler = (ThumbnailsChangedHandler) Delegate.Remove(this.pThumbnailsChangedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1841,8 +1863,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pTitleChangedHandler = (TitleChangedHandler) Delegate.Remove(this.pTitleChangedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pTitleChangedHandler != (this.pTitleChangedHandler = (TitleChangedHandler) Delegate.Remove(this.pTitleChangedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 
@@ -1858,8 +1880,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pZoningSettingsChangedHandler = (ZoningSettingsChangedHandler) Delegate.Remove(this.pZoningSettingsChangedHandler, value);
-                this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
+                if (this.pZoningSettingsChangedHandler != (this.pZoningSettingsChangedHandler = (ZoningSettingsChangedHandler) Delegate.Remove(this.pZoningSettingsChangedHandler, value)))
+                    this.Unadvise(typeof(IDocumentEvents), ref this.iCookieIDocumentEvents, ref this.iCookieIDocumentEventsRefCount);
             }
         }
 

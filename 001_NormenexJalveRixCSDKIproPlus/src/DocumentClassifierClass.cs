@@ -209,6 +209,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // the debug output of ReleaseOnFinalize.
             if (A_0)
             {
+                if (iCookieIDocumentClassifierClassEvents != 0)
+                {
+                    iCookieIDocumentClassifierClassEventsRefCount = 1;
+                    try
+                    {
+                        Unadvise(typeof(IDocumentClassifierClassEvents), ref iCookieIDocumentClassifierClassEvents, ref iCookieIDocumentClassifierClassEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 ReleaseOnDispose();
             }
             else
@@ -378,8 +389,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Removing lowers the count shared with OnDocumentRemoved. The engine connection
                 // closes only when the last subscription across both events is removed.
-                pDocumentAddedHandler = (DocumentAddedHandler)Delegate.Remove(pDocumentAddedHandler, value);
-                Unadvise(typeof(IDocumentClassifierClassEvents), ref iCookieIDocumentClassifierClassEvents, ref iCookieIDocumentClassifierClassEventsRefCount);
+                if (pDocumentAddedHandler != (pDocumentAddedHandler = (DocumentAddedHandler)Delegate.Remove(pDocumentAddedHandler, value)))
+                    Unadvise(typeof(IDocumentClassifierClassEvents), ref iCookieIDocumentClassifierClassEvents, ref iCookieIDocumentClassifierClassEventsRefCount);
             }
         }
         public event DocumentRemovedHandler OnDocumentRemoved
@@ -393,8 +404,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pDocumentRemovedHandler = (DocumentRemovedHandler)Delegate.Remove(pDocumentRemovedHandler, value);
-                Unadvise(typeof(IDocumentClassifierClassEvents), ref iCookieIDocumentClassifierClassEvents, ref iCookieIDocumentClassifierClassEventsRefCount);
+                if (pDocumentRemovedHandler != (pDocumentRemovedHandler = (DocumentRemovedHandler)Delegate.Remove(pDocumentRemovedHandler, value)))
+                    Unadvise(typeof(IDocumentClassifierClassEvents), ref iCookieIDocumentClassifierClassEvents, ref iCookieIDocumentClassifierClassEventsRefCount);
             }
         }
         [SecuritySafeCritical]

@@ -246,6 +246,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             if (A_0)
             {
+                if (iCookieIDocumentClassifierProjectEvents != 0)
+                {
+                    iCookieIDocumentClassifierProjectEventsRefCount = 1;
+                    try
+                    {
+                        Unadvise(typeof(IDocumentClassifierProjectEvents), ref iCookieIDocumentClassifierProjectEvents, ref iCookieIDocumentClassifierProjectEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 ReleaseOnDispose();
             }
             else
@@ -359,8 +370,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pClassAddedHandler = (ClassAddedHandler)Delegate.Remove(pClassAddedHandler, value);
-                Unadvise(typeof(IDocumentClassifierProjectEvents), ref iCookieIDocumentClassifierProjectEvents, ref iCookieIDocumentClassifierProjectEventsRefCount);
+                if (pClassAddedHandler != (pClassAddedHandler = (ClassAddedHandler)Delegate.Remove(pClassAddedHandler, value)))
+                    Unadvise(typeof(IDocumentClassifierProjectEvents), ref iCookieIDocumentClassifierProjectEvents, ref iCookieIDocumentClassifierProjectEventsRefCount);
             }
         }
         public event ClassRemovedHandler OnClassRemoved
@@ -374,8 +385,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pClassRemovedHandler = (ClassRemovedHandler)Delegate.Remove(pClassRemovedHandler, value);
-                Unadvise(typeof(IDocumentClassifierProjectEvents), ref iCookieIDocumentClassifierProjectEvents, ref iCookieIDocumentClassifierProjectEventsRefCount);
+                if (pClassRemovedHandler != (pClassRemovedHandler = (ClassRemovedHandler)Delegate.Remove(pClassRemovedHandler, value)))
+                    Unadvise(typeof(IDocumentClassifierProjectEvents), ref iCookieIDocumentClassifierProjectEvents, ref iCookieIDocumentClassifierProjectEventsRefCount);
             }
         }
         [SecuritySafeCritical]

@@ -243,8 +243,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                this.pProjectAddedHandler = (DocumentClassifierProjects.ProjectAddedHandler)Delegate.Remove(this.pProjectAddedHandler, value);
-                this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
+                if (this.pProjectAddedHandler != (this.pProjectAddedHandler = (DocumentClassifierProjects.ProjectAddedHandler)Delegate.Remove(this.pProjectAddedHandler, value)))
+                    this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
             }
         }
 
@@ -263,8 +263,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                this.pProjectRemovedHandler = (DocumentClassifierProjects.ProjectRemovedHandler)Delegate.Remove(this.pProjectRemovedHandler, value);
-                this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
+                if (this.pProjectRemovedHandler != (this.pProjectRemovedHandler = (DocumentClassifierProjects.ProjectRemovedHandler)Delegate.Remove(this.pProjectRemovedHandler, value)))
+                    this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
             }
         }
 
@@ -282,8 +282,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                this.pProjectNameChangedHandler = (DocumentClassifierProjects.ProjectNameChangedHandler)Delegate.Remove(this.pProjectNameChangedHandler, value);
-                this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
+                if (this.pProjectNameChangedHandler != (this.pProjectNameChangedHandler = (DocumentClassifierProjects.ProjectNameChangedHandler)Delegate.Remove(this.pProjectNameChangedHandler, value)))
+                    this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
             }
         }
 
@@ -371,6 +371,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             if (disposing)
             {
+                if (this.iCookieIDocumentClassifierProjectsEvents != 0)
+                {
+                    this.iCookieIDocumentClassifierProjectsEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IDocumentClassifierProjectsEvents), ref this.iCookieIDocumentClassifierProjectsEvents, ref this.iCookieIDocumentClassifierProjectsEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 this.ReleaseInterface();
                 return;
             }

@@ -291,8 +291,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentAddedHandler = (DocumentAddedHandler)Delegate.Remove(pDocumentAddedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentAddedHandler != (pDocumentAddedHandler = (DocumentAddedHandler)Delegate.Remove(pDocumentAddedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -308,8 +308,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentRemovedHandler = (DocumentRemovedHandler)Delegate.Remove(pDocumentRemovedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentRemovedHandler != (pDocumentRemovedHandler = (DocumentRemovedHandler)Delegate.Remove(pDocumentRemovedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -322,8 +322,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentClosedHandler = (DocumentClosedHandler)Delegate.Remove(pDocumentClosedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentClosedHandler != (pDocumentClosedHandler = (DocumentClosedHandler)Delegate.Remove(pDocumentClosedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -336,8 +336,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pWaitForUIModeHandler = (WaitForUIModeHandler)Delegate.Remove(pWaitForUIModeHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pWaitForUIModeHandler != (pWaitForUIModeHandler = (WaitForUIModeHandler)Delegate.Remove(pWaitForUIModeHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 
@@ -350,8 +350,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pEnterUIModeHandler = (EnterUIModeHandler)Delegate.Remove(pEnterUIModeHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pEnterUIModeHandler != (pEnterUIModeHandler = (EnterUIModeHandler)Delegate.Remove(pEnterUIModeHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -364,8 +364,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pLeaveUIModeHandler = (LeaveUIModeHandler)Delegate.Remove(pLeaveUIModeHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pLeaveUIModeHandler != (pLeaveUIModeHandler = (LeaveUIModeHandler)Delegate.Remove(pLeaveUIModeHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -378,8 +378,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentActivatedHandler = (DocumentActivatedHandler)Delegate.Remove(pDocumentActivatedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentActivatedHandler != (pDocumentActivatedHandler = (DocumentActivatedHandler)Delegate.Remove(pDocumentActivatedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -392,8 +392,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentTitleChangedHandler = (DocumentTitleChangedHandler)Delegate.Remove(pDocumentTitleChangedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentTitleChangedHandler != (pDocumentTitleChangedHandler = (DocumentTitleChangedHandler)Delegate.Remove(pDocumentTitleChangedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -406,8 +406,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			}
 			remove
 			{
-				pDocumentChangedHandler = (DocumentChangedHandler)Delegate.Remove(pDocumentChangedHandler, value);
-				Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+				if (pDocumentChangedHandler != (pDocumentChangedHandler = (DocumentChangedHandler)Delegate.Remove(pDocumentChangedHandler, value)))
+					Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
 			}
 		}
 		
@@ -495,6 +495,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			if (p)
 			{
+				if (iCookieIDocumentsEvents != 0)
+				{
+					iCookieIDocumentsEventsRefCount = 1;
+					try
+					{
+						Unadvise(typeof(IDocumentsEvents), ref iCookieIDocumentsEvents, ref iCookieIDocumentsEventsRefCount);
+					}
+					catch
+					{
+					}
+				}
 				Destruct();
 			}
 			else

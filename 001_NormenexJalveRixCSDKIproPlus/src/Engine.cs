@@ -546,8 +546,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pModuleStateChangeHandler -= value;
-                this.Unadvise(typeof(IEngineEvents), ref this.iCookieIEngineEvents, ref this.iCookieIEngineEventsRefCount);
+                if (this.pModuleStateChangeHandler != (this.pModuleStateChangeHandler -= value))
+                    this.Unadvise(typeof(IEngineEvents), ref this.iCookieIEngineEvents, ref this.iCookieIEngineEventsRefCount);
             }
         }
         public event Engine.HelpHandler OnHelp
@@ -559,8 +559,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pHelpHandler -= value;
-                this.Unadvise(typeof(IEngineEvents), ref this.iCookieIEngineEvents, ref this.iCookieIEngineEventsRefCount);
+                if (this.pHelpHandler != (this.pHelpHandler -= value))
+                    this.Unadvise(typeof(IEngineEvents), ref this.iCookieIEngineEvents, ref this.iCookieIEngineEventsRefCount);
             }
         }
         /// <summary>
@@ -638,6 +638,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             if (p)
             {
+                if (this.iCookieIEngineEvents != 0)
+                {
+                    this.iCookieIEngineEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IEngineEvents), ref this.iCookieIEngineEvents, ref this.iCookieIEngineEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 this.ReleaseInterface();
                 return;
             }

@@ -230,10 +230,10 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			[SecuritySafeCritical]
 			remove
 			{
-				// Every remove calls Unadvise. The count therefore falls by one even when value
-				// was not subscribed, so adds and removes must be paired.
-				this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryAddedHandler), (System.Delegate)(value))));
-				Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
+				// Only a remove that takes value out of the list calls Unadvise, so a handler that
+				// was never subscribed leaves the count as it is.
+				if (this.pLibraryAddedHandler != (this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryAddedHandler), (System.Delegate)(value))))))
+					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}
 
@@ -248,8 +248,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			[SecuritySafeCritical]
 			remove
 			{
-				this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryRemovedHandler), (System.Delegate)(value))));
-				Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
+				if (this.pLibraryRemovedHandler != (this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryRemovedHandler), (System.Delegate)(value))))))
+					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}
 
@@ -264,8 +264,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			[SecuritySafeCritical]
 			remove
 			{
-				this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryNameChangedHandler), (System.Delegate)(value))));
-				Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
+				if (this.pLibraryNameChangedHandler != (this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryNameChangedHandler), (System.Delegate)(value))))))
+					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}
 
@@ -346,6 +346,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // any recorded stack.
             if (disposing)
             {
+                if (this.iCookieIFormTemplateLibrariesEvents != 0)
+                {
+                    this.iCookieIFormTemplateLibrariesEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IFormTemplateLibrariesEvents), ref this.iCookieIFormTemplateLibrariesEvents, ref this.iCookieIFormTemplateLibrariesEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 ReleaseInterface();
             }
             else

@@ -381,8 +381,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pTemplateAddedHandler = (TemplateAddedHandler) Delegate.Remove(pTemplateAddedHandler, value);
-                Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                if (pTemplateAddedHandler != (pTemplateAddedHandler = (TemplateAddedHandler) Delegate.Remove(pTemplateAddedHandler, value)))
+                    Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
             }
         }
 
@@ -414,8 +414,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pTemplateRemovedHandler = (TemplateRemovedHandler) Delegate.Remove(pTemplateRemovedHandler, value);
-                Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                if (pTemplateRemovedHandler != (pTemplateRemovedHandler = (TemplateRemovedHandler) Delegate.Remove(pTemplateRemovedHandler, value)))
+                    Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
             }
         }
 
@@ -443,8 +443,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pTemplateNameChangedHandler = (TemplateNameChangedHandler) Delegate.Remove(pTemplateNameChangedHandler, value);
-                Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                if (pTemplateNameChangedHandler != (pTemplateNameChangedHandler = (TemplateNameChangedHandler) Delegate.Remove(pTemplateNameChangedHandler, value)))
+                    Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
             }
         }
 
@@ -472,8 +472,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pTemplateFolderChangedHandler = (TemplateFolderChangedHandler) Delegate.Remove(pTemplateFolderChangedHandler, value);
-                Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                if (pTemplateFolderChangedHandler != (pTemplateFolderChangedHandler = (TemplateFolderChangedHandler) Delegate.Remove(pTemplateFolderChangedHandler, value)))
+                    Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
             }
         }
 
@@ -501,8 +501,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [SecuritySafeCritical]
             remove
             {
-                pTemplatePageChangedHandler = (TemplatePageChangedHandler) Delegate.Remove(pTemplatePageChangedHandler, value);
-                Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
+                if (pTemplatePageChangedHandler != (pTemplatePageChangedHandler = (TemplatePageChangedHandler) Delegate.Remove(pTemplatePageChangedHandler, value)))
+                    Unadvise(typeof(IFormTemplateLibraryEvents), ref iCookieIFormTemplateLibraryEvents, ref iCookieIFormTemplateLibraryEventsRefCount);
             }
         }
 

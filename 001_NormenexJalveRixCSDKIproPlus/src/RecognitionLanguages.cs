@@ -291,8 +291,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // was the last subscription.
             remove
             {
-                pLanguageChangedHandler = (RecognitionLanguages.LanguageChangedHandler)System.Delegate.Remove(pLanguageChangedHandler, value);
-                Unadvise(typeof(Normenex.JalveRix.CSDK.IproPlus.IRecognitionLanguagesEvents), ref iCookieIRecognitionLanguagesEvents, ref iCookieIRecognitionLanguagesEventsRefCount);
+                if (pLanguageChangedHandler != (pLanguageChangedHandler = (RecognitionLanguages.LanguageChangedHandler)System.Delegate.Remove(pLanguageChangedHandler, value)))
+                    Unadvise(typeof(Normenex.JalveRix.CSDK.IproPlus.IRecognitionLanguagesEvents), ref iCookieIRecognitionLanguagesEvents, ref iCookieIRecognitionLanguagesEventsRefCount);
             }
         }
         /// <summary>
@@ -373,7 +373,20 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             // True for an explicit Dispose, false from the finalizer; both release the interface.
             if (p)
+            {
+                if (iCookieIRecognitionLanguagesEvents != 0)
+                {
+                    iCookieIRecognitionLanguagesEventsRefCount = 1;
+                    try
+                    {
+                        Unadvise(typeof(Normenex.JalveRix.CSDK.IproPlus.IRecognitionLanguagesEvents), ref iCookieIRecognitionLanguagesEvents, ref iCookieIRecognitionLanguagesEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 DisposeInterface();
+            }
             else
                 FinalizeInterface();
         }

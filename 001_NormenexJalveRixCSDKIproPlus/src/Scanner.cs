@@ -1032,8 +1032,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [DebuggerHidden()]
             remove
             {
-                this.pScanInitFinishedHandler -= value;
-                Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
+                if (this.pScanInitFinishedHandler != (this.pScanInitFinishedHandler -= value))
+                    Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
             }
         }
 
@@ -1054,8 +1054,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [DebuggerHidden()]
             remove
             {
-                this.pScanFinishedHandler -= value;
-                Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
+                if (this.pScanFinishedHandler != (this.pScanFinishedHandler -= value))
+                    Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
             }
         }
 
@@ -1075,8 +1075,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [DebuggerHidden()]
             remove
             {
-                this.pScanContinueHandler -= value;
-                Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
+                if (this.pScanContinueHandler != (this.pScanContinueHandler -= value))
+                    Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
             }
         }
 
@@ -1096,8 +1096,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             [DebuggerHidden()]
             remove
             {
-                this.pScanProgressHandler -= value;
-                Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
+                if (this.pScanProgressHandler != (this.pScanProgressHandler -= value))
+                    Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount);
             }
         }
 

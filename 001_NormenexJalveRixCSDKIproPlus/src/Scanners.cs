@@ -275,8 +275,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // The handler is removed first; Unadvise then disconnects only if this was the
                 // last counted subscription.
-                this.pScanWizardFinishedHandler = (ScanWizardFinishedHandler)Delegate.Remove(this.pScanWizardFinishedHandler, value);
-                this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
+                if (this.pScanWizardFinishedHandler != (this.pScanWizardFinishedHandler = (ScanWizardFinishedHandler)Delegate.Remove(this.pScanWizardFinishedHandler, value)))
+                    this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
             }
         }
 
@@ -289,8 +289,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pSettingsLoadedHandler = (SettingsLoadedHandler)Delegate.Remove(this.pSettingsLoadedHandler, value);
-                this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
+                if (this.pSettingsLoadedHandler != (this.pSettingsLoadedHandler = (SettingsLoadedHandler)Delegate.Remove(this.pSettingsLoadedHandler, value)))
+                    this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
             }
         }
 
@@ -303,8 +303,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             }
             remove
             {
-                this.pSelectionChangedHandler = (SelectionChangedHandler)Delegate.Remove(this.pSelectionChangedHandler, value);
-                this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
+                if (this.pSelectionChangedHandler != (this.pSelectionChangedHandler = (SelectionChangedHandler)Delegate.Remove(this.pSelectionChangedHandler, value)))
+                    this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
             }
         }
 

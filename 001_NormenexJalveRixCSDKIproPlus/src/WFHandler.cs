@@ -366,8 +366,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pWorkflowBeginHandler = (WorkflowBeginHandler)(Delegate.Remove(this.pWorkflowBeginHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pWorkflowBeginHandler != (this.pWorkflowBeginHandler = (WorkflowBeginHandler)(Delegate.Remove(this.pWorkflowBeginHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         /// <summary>
@@ -384,8 +384,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pWorkflowEndHandler = (WorkflowEndHandler)(Delegate.Remove(this.pWorkflowEndHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pWorkflowEndHandler != (this.pWorkflowEndHandler = (WorkflowEndHandler)(Delegate.Remove(this.pWorkflowEndHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         public event WorkflowInfoHandler OnWorkflowInfo
@@ -397,8 +397,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pWorkflowInfoHandler = (WorkflowInfoHandler)(Delegate.Remove(this.pWorkflowInfoHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pWorkflowInfoHandler != (this.pWorkflowInfoHandler = (WorkflowInfoHandler)(Delegate.Remove(this.pWorkflowInfoHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         public event EnterInteractiveModeHandler OnEnterInteractiveMode
@@ -410,8 +410,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pEnterInteractiveModeHandler = (EnterInteractiveModeHandler)(Delegate.Remove(this.pEnterInteractiveModeHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pEnterInteractiveModeHandler != (this.pEnterInteractiveModeHandler = (EnterInteractiveModeHandler)(Delegate.Remove(this.pEnterInteractiveModeHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         public event LeaveInteractiveModeHandler OnLeaveInteractiveMode
@@ -423,8 +423,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pLeaveInteractiveModeHandler = (LeaveInteractiveModeHandler)(Delegate.Remove(this.pLeaveInteractiveModeHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pLeaveInteractiveModeHandler != (this.pLeaveInteractiveModeHandler = (LeaveInteractiveModeHandler)(Delegate.Remove(this.pLeaveInteractiveModeHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         public event NewWorkflowObjectHandler OnNewWorkflowObject
@@ -436,8 +436,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pNewWorkflowObjectHandler = (NewWorkflowObjectHandler)(Delegate.Remove(this.pNewWorkflowObjectHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pNewWorkflowObjectHandler != (this.pNewWorkflowObjectHandler = (NewWorkflowObjectHandler)(Delegate.Remove(this.pNewWorkflowObjectHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         public event WorkflowStateChangedHandler OnWorkflowStateChanged
@@ -449,8 +449,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
             }
             remove
             {
-                this.pWorkflowStateChangedHandler = (WorkflowStateChangedHandler)(Delegate.Remove(this.pWorkflowStateChangedHandler, value));
-                this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                if (this.pWorkflowStateChangedHandler != (this.pWorkflowStateChangedHandler = (WorkflowStateChangedHandler)(Delegate.Remove(this.pWorkflowStateChangedHandler, value))))
+                    this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
             }
         }
         
@@ -821,6 +821,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             if (p)
             {
+                if (this.iCookieIWFHandlerEvents != 0)
+                {
+                    this.iCookieIWFHandlerEventsRefCount = 1;
+                    try
+                    {
+                        this.Unadvise(typeof(IWFHandlerEvents), ref this.iCookieIWFHandlerEvents, ref this.iCookieIWFHandlerEventsRefCount);
+                    }
+                    catch
+                    {
+                    }
+                }
                 ReleaseInterface();
             }
             else
