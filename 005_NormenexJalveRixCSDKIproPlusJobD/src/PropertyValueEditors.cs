@@ -98,7 +98,8 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
             object item = owner.GetCurrentValue();
             System.Reflection.PropertyInfo property = item.GetType().GetProperty(propertyValue.ParentProperty.PropertyName + "Text");
             string text = property == null ? null : property.GetValue(item) as string;
-            new TextView(new XMLPersistText(text, false)) { Text = propertyValue.ParentProperty.DisplayName }.ShowDialog();
+            using (TextView view = new TextView(new XMLPersistText(text, false)) { Text = propertyValue.ParentProperty.DisplayName })
+                view.ShowDialog();
         }
     }
 
@@ -224,9 +225,9 @@ namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign
 
         public override void ShowDialog(PropertyValue propertyValue, IInputElement commandSource)
         {
-            TextView view = new TextView(new XMLPersistText(propertyValue.Value as string, true)) { Text = propertyValue.ParentProperty.DisplayName };
-            if (view.ShowDialog() == Forms.DialogResult.OK)
-                propertyValue.Value = view.PersistText.Text;
+            using (TextView view = new TextView(new XMLPersistText(propertyValue.Value as string, true)) { Text = propertyValue.ParentProperty.DisplayName })
+                if (view.ShowDialog() == Forms.DialogResult.OK)
+                    propertyValue.Value = view.PersistText.Text;
         }
     }
 }
