@@ -70,6 +70,12 @@ namespace Normenex.JalveRixSDK.Tests
                 document.OnDocumentLoaded += (d, id) => seen.Add("loaded again");
                 document.Open(file);
                 Assert.Contains("loaded again", seen);
+                // Removing a handler that is no longer subscribed keeps the others connected.
+                document.OnDocumentSaved -= saved;
+                document.OnDocumentSaved -= saved;
+                seen.Clear();
+                document.Open(file);
+                Assert.Equal(2, seen.Count);
             }
         }
 

@@ -78,6 +78,7 @@ namespace Normenex.JalveRixSDK.Tests
             Assert.Equal("Unknown", converter.ConvertTo(context, CultureInfo.InvariantCulture, WORKFLOWTYPE.CWFF_UNKNOWN, typeof(string)));
             Assert.Equal(steps, converter.ConvertFrom(context, CultureInfo.InvariantCulture, "export, LOAD,Recognize"));
             Assert.ThrowsAny<Exception>(() => converter.ConvertFrom(context, CultureInfo.InvariantCulture, "Load, Print"));
+            Assert.Equal("0", new CustomEnumConverter(typeof(RM_FLAGS)).ConvertTo(context, CultureInfo.InvariantCulture, (RM_FLAGS)0, typeof(string)));
         }
 
         [Fact]
