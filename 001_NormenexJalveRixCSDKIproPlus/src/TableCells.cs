@@ -56,15 +56,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -91,8 +89,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			TableCell tableCell;
 			ITableCell item = this.pInterface[Index];
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				tableCell = new TableCell(item);
 			}
@@ -115,8 +112,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -131,8 +127,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Document document;
 			IDocument item = this.pInterface.Document;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				document = new Document(item);
 			}
@@ -255,8 +250,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

@@ -52,15 +52,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -96,8 +94,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

@@ -54,15 +54,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -87,18 +85,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void GetItem(int Index, out UDItem Item)
 		{
-			UDItem uDItem;
+			UDItem dictionaryItem;
 			IUDItem item = this.pInterface[Index];
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
-				uDItem = new UDItem(item);
+				dictionaryItem = new UDItem(item);
 			}
 			else
 			{
-				uDItem = null;
+				dictionaryItem = null;
 			}
-			Item = uDItem;
+			Item = dictionaryItem;
 		}
 
 		public int Count
@@ -113,8 +110,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -139,18 +135,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void Add([In] string Item, [In] ITEMATTRIBUTE Flag, out UDItem UDItem)
 		{
-			UDItem uDItem;
+			UDItem dictionaryItem;
 			IUDItem added = this.pInterface.Add(Item, Flag);
-			bool flag = added != null;
-			if (flag)
+			if (added != null)
 			{
-				uDItem = new UDItem(added);
+				dictionaryItem = new UDItem(added);
 			}
 			else
 			{
-				uDItem = null;
+				dictionaryItem = null;
 			}
-			UDItem = uDItem;
+			UDItem = dictionaryItem;
 		}
 
 		/// <summary>
@@ -159,18 +154,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void Remove([In] object Item, [In] ITEMATTRIBUTE Attribute = 0)
 		{
-			UDItem uDItem = Item as UDItem;
-			object obj2;
-			bool flag = uDItem != null;
-			if (flag)
+			UDItem dictionaryItem = Item as UDItem;
+			object engineItem;
+			if (dictionaryItem != null)
 			{
-				obj2 = uDItem.pInterface;
+				engineItem = dictionaryItem.pInterface;
 			}
 			else
 			{
-				obj2 = Item;
+				engineItem = Item;
 			}
-			this.pInterface.Remove(obj2, Attribute);
+			this.pInterface.Remove(engineItem, Attribute);
 		}
 
 		/// <summary>
@@ -184,8 +178,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

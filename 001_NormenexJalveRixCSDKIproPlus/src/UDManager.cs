@@ -55,15 +55,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -85,8 +83,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			UDSections uDSections;
 			IUDSections item = this.pInterface.UDSections;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				uDSections = new UDSections(item);
 			}
@@ -131,8 +128,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -155,8 +151,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		public void SaveAs([In] string UDName, [In] [Optional, DefaultParameterValue(null)] Document Document)
 		{
 			IDocument obj;
-			bool flag = Document != null;
-			if (flag)
+			if (Document != null)
 			{
 				obj = Document.pInterface;
 			}
@@ -184,8 +179,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		public void Open([In] string UDName, [In] [Optional, DefaultParameterValue(null)] Document Document)
 		{
 			IDocument obj;
-			bool flag = Document != null;
-			if (flag)
+			if (Document != null)
 			{
 				obj = Document.pInterface;
 			}
@@ -212,8 +206,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

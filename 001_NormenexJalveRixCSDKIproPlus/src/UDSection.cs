@@ -53,15 +53,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -91,8 +89,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			UDItems uDItems;
 			IUDItems item = this.pInterface.UDItems;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				uDItems = new UDItems(item);
 			}
@@ -107,8 +104,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -125,8 +121,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

@@ -54,15 +54,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -91,18 +89,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void GetItem(object Item, out UDSection Section)
 		{
-			UDSection uDSection;
+			UDSection section;
 			IUDSection item = this.pInterface[Item];
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
-				uDSection = new UDSection(item);
+				section = new UDSection(item);
 			}
 			else
 			{
-				uDSection = null;
+				section = null;
 			}
-			Section = uDSection;
+			Section = section;
 		}
 
 		public int Count
@@ -117,8 +114,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -135,18 +131,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void Add([In] string NewSection, out UDSection Section)
 		{
-			UDSection uDSection;
+			UDSection section;
 			IUDSection added = this.pInterface.Add(NewSection);
-			bool flag = added != null;
-			if (flag)
+			if (added != null)
 			{
-				uDSection = new UDSection(added);
+				section = new UDSection(added);
 			}
 			else
 			{
-				uDSection = null;
+				section = null;
 			}
-			Section = uDSection;
+			Section = section;
 		}
 
 		/// <summary>
@@ -155,18 +150,17 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		/// </summary>
 		public void Remove([In] object Item)
 		{
-			UDSection uDSection = Item as UDSection;
-			object obj2;
-			bool flag = uDSection != null;
-			if (flag)
+			UDSection section = Item as UDSection;
+			object engineItem;
+			if (section != null)
 			{
-				obj2 = uDSection.pInterface;
+				engineItem = section.pInterface;
 			}
 			else
 			{
-				obj2 = Item;
+				engineItem = Item;
 			}
-			this.pInterface.Remove(obj2);
+			this.pInterface.Remove(engineItem);
 		}
 
 		/// <summary>
@@ -180,8 +174,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}

@@ -57,15 +57,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		private void TraceAndReleaseInterface()
 		{
-			bool flag = this.strStack != null;
-			if (flag)
+			if (this.strStack != null)
 			{
 				Debug.Write(this.strStack);
 			}
 			try
 			{
-				bool flag2 = this.pInterface != null;
-				if (flag2)
+				if (this.pInterface != null)
 				{
 					Marshal.ReleaseComObject(this.pInterface);
 				}
@@ -103,8 +101,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 		{
 			Engine engine;
 			IEngine item = this.pInterface.Engine;
-			bool flag = item != null;
-			if (flag)
+			if (item != null)
 			{
 				engine = new Engine(item);
 			}
@@ -125,8 +122,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
 				this.ReleaseInterface();
 			}
