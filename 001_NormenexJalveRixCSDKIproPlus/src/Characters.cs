@@ -29,7 +29,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -40,7 +40,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (ICharacters)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         private void DisposeInterface()
         {
@@ -49,7 +49,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ICharacters pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -65,7 +65,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ICharacters pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -110,7 +110,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~Characters()
         {
@@ -130,14 +130,14 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         internal Character(object p)
         {
             strStack = null;
             pInterface = (ICharacter)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         private void DisposeInterface()
         {
@@ -146,7 +146,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ICharacter pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -162,7 +162,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ICharacter pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -209,7 +209,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~Character()
         {
@@ -229,14 +229,14 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         internal BackgroundZones(object p)
         {
             strStack = null;
             pInterface = (IBackgroundZones)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         private void DisposeInterface()
         {
@@ -245,7 +245,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBackgroundZones pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -261,7 +261,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBackgroundZones pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -306,7 +306,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~BackgroundZones()
         {
@@ -326,14 +326,14 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         internal BackgroundZone(object p)
         {
             strStack = null;
             pInterface = (IBackgroundZone)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         private void DisposeInterface()
         {
@@ -342,7 +342,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBackgroundZone pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -358,7 +358,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBackgroundZone pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -395,7 +395,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~BackgroundZone()
         {

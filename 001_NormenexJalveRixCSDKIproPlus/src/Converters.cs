@@ -29,7 +29,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -40,7 +40,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IConverters)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the collection interface, swallows release errors, and clears the field.
@@ -52,7 +52,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverters pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -72,7 +72,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverters pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -181,7 +181,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~Converters()
         {
@@ -204,7 +204,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -215,7 +215,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IConverter)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the interface, swallows release errors, and clears the field.
@@ -227,7 +227,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverter pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -247,7 +247,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverter pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -300,7 +300,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~Converter()
         {
@@ -323,7 +323,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -334,7 +334,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IConverterProperty)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the interface, swallows release errors, and clears the field.
@@ -346,7 +346,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterProperty pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -366,7 +366,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterProperty pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -518,7 +518,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~ConverterProperty()
         {
@@ -541,7 +541,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -552,7 +552,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IConverterEnumValues)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the collection interface, swallows release errors, and clears the field.
@@ -564,7 +564,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterEnumValues pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -584,7 +584,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterEnumValues pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -642,7 +642,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~ConverterEnumValues()
         {
@@ -665,7 +665,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -676,7 +676,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IConverterEnumValue)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the interface, swallows release errors, and clears the field.
@@ -688,7 +688,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterEnumValue pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -708,7 +708,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IConverterEnumValue pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -762,7 +762,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~ConverterEnumValue()
         {
@@ -785,7 +785,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -796,7 +796,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IBarcodeTypes)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the collection interface, swallows release errors, and clears the field.
@@ -808,7 +808,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBarcodeTypes pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -828,7 +828,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBarcodeTypes pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -886,7 +886,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~BarcodeTypes()
         {
@@ -909,7 +909,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -920,7 +920,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IBarcodeType)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the interface, swallows release errors, and clears the field.
@@ -932,7 +932,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBarcodeType pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -952,7 +952,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IBarcodeType pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -976,7 +976,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         public void Dispose()
         {
             Dispose(true);
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~BarcodeType()
         {

@@ -224,7 +224,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			{
 				// The handler is combined before Advise runs. Every add calls Advise, so the
 				// shared count rises once per subscription, whichever event it is on.
-				this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Combine((System.Delegate)(this.pLibraryAddedHandler), (System.Delegate)(value))));
+				this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Combine(this.pLibraryAddedHandler, value)));
 				Advise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount,this.pIFormTemplateLibrariesEventsClass);
 			}
 			[SecuritySafeCritical]
@@ -232,7 +232,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			{
 				// Only a remove that takes value out of the list calls Unadvise, so a handler that
 				// was never subscribed leaves the count as it is.
-				if (this.pLibraryAddedHandler != (this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryAddedHandler), (System.Delegate)(value))))))
+				if (this.pLibraryAddedHandler != (this.pLibraryAddedHandler = ((LibraryAddedHandler)(System.Delegate.Remove(this.pLibraryAddedHandler, value)))))
 					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}
@@ -242,13 +242,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			[SecuritySafeCritical]
 			add
 			{
-				this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Combine((System.Delegate)(this.pLibraryRemovedHandler), (System.Delegate)(value))));
+				this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Combine(this.pLibraryRemovedHandler, value)));
 				Advise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount,this.pIFormTemplateLibrariesEventsClass);
 			}
 			[SecuritySafeCritical]
 			remove
 			{
-				if (this.pLibraryRemovedHandler != (this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryRemovedHandler), (System.Delegate)(value))))))
+				if (this.pLibraryRemovedHandler != (this.pLibraryRemovedHandler = ((LibraryRemovedHandler)(System.Delegate.Remove(this.pLibraryRemovedHandler, value)))))
 					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}
@@ -258,13 +258,13 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			[SecuritySafeCritical]
 			add
 			{
-				this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Combine((System.Delegate)(this.pLibraryNameChangedHandler), (System.Delegate)(value))));
+				this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Combine(this.pLibraryNameChangedHandler, value)));
 				Advise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount,this.pIFormTemplateLibrariesEventsClass);
 			}
 			[SecuritySafeCritical]
 			remove
 			{
-				if (this.pLibraryNameChangedHandler != (this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Remove((System.Delegate)(this.pLibraryNameChangedHandler), (System.Delegate)(value))))))
+				if (this.pLibraryNameChangedHandler != (this.pLibraryNameChangedHandler = ((LibraryNameChangedHandler)(System.Delegate.Remove(this.pLibraryNameChangedHandler, value)))))
 					Unadvise(typeof(IFormTemplateLibrariesEvents),ref this.iCookieIFormTemplateLibrariesEvents,ref this.iCookieIFormTemplateLibrariesEventsRefCount);
 			}
 		}

@@ -87,7 +87,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 IFormTemplateLibrary comInterface = pInterface;
                 if (comInterface != null)
-                    Marshal.ReleaseComObject((object) comInterface);
+                    Marshal.ReleaseComObject(comInterface);
             }
             catch
             {
@@ -113,7 +113,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 IFormTemplateLibrary comInterface = pInterface;
                 if (comInterface != null)
-                    Marshal.ReleaseComObject((object) comInterface);
+                    Marshal.ReleaseComObject(comInterface);
             }
             catch
             {

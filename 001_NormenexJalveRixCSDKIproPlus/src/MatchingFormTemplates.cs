@@ -60,7 +60,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 IMatchingFormTemplates comInterface = pInterface;
                 if (comInterface != null)
-                    Marshal.ReleaseComObject((object) comInterface);
+                    Marshal.ReleaseComObject(comInterface);
             }
             catch
             {
@@ -84,7 +84,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 IMatchingFormTemplates comInterface = pInterface;
                 if (comInterface != null)
-                    Marshal.ReleaseComObject((object) comInterface);
+                    Marshal.ReleaseComObject(comInterface);
             }
             catch
             {

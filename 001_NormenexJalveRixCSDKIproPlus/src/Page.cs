@@ -28,7 +28,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Returns the same reference as pInterface, typed as object, with no wrapping or
                 // copying.
-                return (object)this.pInterface;
+                return this.pInterface;
             }
         }
         

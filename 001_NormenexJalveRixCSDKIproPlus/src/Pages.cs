@@ -572,7 +572,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPageStateChangedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -589,7 +589,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pActivePageChangedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -603,7 +603,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pStatisticsChangedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -617,7 +617,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPageInsertedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -631,7 +631,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPageRemovedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -645,7 +645,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPagesRemovedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -659,7 +659,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPageMovedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -673,7 +673,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPagesMovedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -687,7 +687,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pImageChangedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{
@@ -701,7 +701,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
 			add
 			{
 				this.pPagesReorderedHandler += value;
-				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, (object) this.pIPagesEventsClass);
+				Advise(typeof(IPagesEvents), ref this.iCookieIPagesEvents, ref this.iCookieIPagesEventsRefCount, this.pIPagesEventsClass);
 			}
 			remove
 			{

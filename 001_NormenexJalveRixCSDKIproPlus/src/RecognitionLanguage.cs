@@ -33,7 +33,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -46,7 +46,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // starting at null leaves nothing to print unless something assigns it later.
             strStack = null;
             pInterface = (IRecognitionLanguage)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the runtime callable wrapper and clears the field. Any
@@ -61,7 +61,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 // The local copy makes the null check and the release act on the same reference.
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -84,7 +84,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRecognitionLanguage pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -280,7 +280,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             Dispose(true);
             // Suppressing finalization after the release keeps the finalizer from running
             // FinalizeInterface and printing stack text for an object that was already disposed.
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~RecognitionLanguage()
         {

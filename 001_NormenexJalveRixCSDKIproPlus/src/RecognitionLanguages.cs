@@ -118,7 +118,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -129,7 +129,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IRecognitionLanguages)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
             iCookieIRecognitionLanguagesEvents = 0;
             iCookieIRecognitionLanguagesEventsRefCount = 0;
             pLanguageChangedHandler = null;
@@ -146,7 +146,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRecognitionLanguages pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -166,7 +166,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRecognitionLanguages pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -316,7 +316,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     gType = type.GUID;
                     pPoints.FindConnectionPoint(ref gType, out pPoint);
                     pPoint.Advise(pEvents, out iCookie);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pPoint);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pPoint);
                     // The count starts only when a non-zero cookie came back, so a failed
                     // connection leaves it at 0 and the next subscriber tries again.
                     if (iCookie != 0)
@@ -350,7 +350,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                     gType = type.GUID;
                     pPoints.FindConnectionPoint(ref gType, out pPoint);
                     pPoint.Unadvise(iCookie);
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pPoint);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pPoint);
                     iCookie = 0;
                 }
                 // Decremented on every call that finds a positive count, including the one that
@@ -395,7 +395,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             Dispose(true);
             // Stops the finalizer from releasing again or printing stack text after an explicit
             // Dispose.
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~RecognitionLanguages()
         {

@@ -27,7 +27,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -38,7 +38,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IRemovedLine)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the interface, ignores any release exception, and clears
@@ -51,7 +51,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRemovedLine pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -71,7 +71,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRemovedLine pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -170,7 +170,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             Dispose(true);
             // Prevents the finalizer from repeating the release or writing stack text after an
             // explicit Dispose.
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~RemovedLine()
         {

@@ -27,7 +27,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             get
             {
-                return (object)pInterface;
+                return pInterface;
             }
         }
         /// <summary>
@@ -38,7 +38,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             strStack = null;
             pInterface = (IRemovedLines)p;
-            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug((object)this);
+            Normenex.JalveRix.CSDK.IproPlus.CDebugObjects.Debug(this);
         }
         /// <summary>
         /// Explicit-dispose path: releases the collection interface, swallows release errors, and
@@ -51,7 +51,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRemovedLines pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -71,7 +71,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IRemovedLines pore;
                 pore = pInterface;
                 if (pore != null)
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject((object)pore);
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(pore);
             }
             catch
             {
@@ -134,7 +134,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         {
             Dispose(true);
             // Keeps the finalizer from running a second release after an explicit Dispose.
-            System.GC.SuppressFinalize((System.Object)this);
+            System.GC.SuppressFinalize(this);
         }
         ~RemovedLines()
         {

@@ -158,7 +158,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
         /// </summary>
         private void DestroyRelease()
         {
-            try { if ((object)this.pInterface != null) { Marshal.ReleaseComObject(this.pInterface); } }
+            try { if (this.pInterface != null) { Marshal.ReleaseComObject(this.pInterface); } }
             catch { }
             this.pInterface = null;
         }
@@ -173,7 +173,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 Debug.Write(this.strStack);
             }
-            try { if ((object)this.pInterface != null) { Marshal.ReleaseComObject(this.pInterface); } }
+            try { if (this.pInterface != null) { Marshal.ReleaseComObject(this.pInterface); } }
             catch { }
             this.pInterface = null;
         }
@@ -1120,7 +1120,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 {
                     // For a COM object this cast queries for IConnectionPointContainer, and it
                     // throws InvalidCastException if that interface is not supported.
-                    IConnectionPointContainer pContainer = (IConnectionPointContainer)(object)pInterface;
+                    IConnectionPointContainer pContainer = (IConnectionPointContainer)pInterface;
                     IConnectionPoint pPoint;
                     Guid guid = type.GUID;
                     pContainer.FindConnectionPoint(ref guid, out pPoint);
@@ -1158,7 +1158,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 // other adds still need callbacks.
                 if ((iCookie != 0) && (iRefCount == 1))
                 {
-                    IConnectionPointContainer pContainer = (IConnectionPointContainer)(object)pInterface;
+                    IConnectionPointContainer pContainer = (IConnectionPointContainer)pInterface;
                     IConnectionPoint pPoint;
                     Guid guid = type.GUID;
                     pContainer.FindConnectionPoint(ref guid, out pPoint);
@@ -1190,7 +1190,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             // Both branches release the same COM reference; the false branch also writes strStack
             // first. The event sink is disconnected before either branch runs, and the handler
             // fields are left as they are.
-            if ((object)this.pInterface != null && this.iCookieIScannerEvents != 0)
+            if (this.pInterface != null && this.iCookieIScannerEvents != 0)
             {
                 try { this.iCookieIScannerEventsRefCount = 1; Unadvise(typeof(IScannerEvents), ref this.iCookieIScannerEvents, ref this.iCookieIScannerEventsRefCount); }
                 catch { }

@@ -114,7 +114,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                         }
                         this.iCookieIScannersEvents = 0;
                     }
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -139,7 +139,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 IScanners p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch

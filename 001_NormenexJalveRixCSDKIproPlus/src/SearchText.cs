@@ -49,7 +49,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISearchText p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -72,7 +72,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISearchText p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch

@@ -45,7 +45,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISpellLanguage p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -68,7 +68,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISpellLanguage p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch

@@ -53,7 +53,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             get
             {
-                return ((object)(pInterface));
+                return pInterface;
             }
         }
 
@@ -805,7 +805,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
                 }
                 // Decrements on every call, also when the cookie is already zero, so the count
                 // stays correct only while adds and removes pair up.
-                iRefCount = (iRefCount + -1);
+                iRefCount = iRefCount - 1;
             }
             finally
             {

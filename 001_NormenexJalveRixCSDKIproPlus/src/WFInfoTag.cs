@@ -35,7 +35,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             get
             {
-                return ((object)(pInterface));
+                return pInterface;
             }
         }
 

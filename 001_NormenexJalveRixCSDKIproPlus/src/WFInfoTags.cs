@@ -31,7 +31,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             get
             {
-                return ((object)(pInterface));
+                return pInterface;
             }
         }
         /// <summary>

@@ -30,7 +30,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus {
         {
             get
             {
-                return ((object)(pInterface));
+                return pInterface;
             }
         }
 

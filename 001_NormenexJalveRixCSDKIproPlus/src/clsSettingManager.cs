@@ -54,7 +54,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISettingManager p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -78,7 +78,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISettingManager p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -359,7 +359,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISettingNode p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
@@ -381,7 +381,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 ISettingNode p = this.pInterface;
                 if (p != null)
                 {
-                    Marshal.ReleaseComObject((object)p);
+                    Marshal.ReleaseComObject(p);
                 }
             }
             catch
