@@ -1,5 +1,5 @@
 /*
- * J13 (JobDesign, parts 004/005): the classes of the job designer that run without WF and WPF.
+ * JobDesign (parts 004/005): the classes of the job designer that run without WF and WPF.
  * Job, the job items, the designers and PasswordConverter need System.Activities or WPF, which
  * Mono lacks; they are compiled only.
  */

@@ -1,6 +1,6 @@
 /*
- * J12: a custom job item (part 006) run by the stand-in OCR service on the stand-in engine, and
- * J10: Engine and Document through their custom marshalers (part 002).
+ * A custom job item (part 006) run by the stand-in OCR service on the stand-in engine, and
+ * Engine and Document through their custom marshalers (part 002).
  */
 namespace Normenex.JalveRixSDK.Tests
 {

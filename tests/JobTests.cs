@@ -1,6 +1,6 @@
 /*
- * More jobs of part 001 through the wrapper: memory bitmaps (J3), user zones, character arrays
- * and background zones (J4) and form templates of user zones (J6).
+ * More jobs of part 001 through the wrapper: memory bitmaps, user zones, character arrays
+ * and background zones and form templates of user zones.
  */
 namespace Normenex.JalveRixSDK.Tests
 {

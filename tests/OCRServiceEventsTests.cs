@@ -1,5 +1,5 @@
 /*
- * J11: the Done/Ping events of the OCR service (part 003), through the stand-in service.
+ * The Done/Ping events of the OCR service (part 003), through the stand-in service.
  */
 namespace Normenex.JalveRixSDK.Tests
 {

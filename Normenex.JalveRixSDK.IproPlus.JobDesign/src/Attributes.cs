@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the attributes the job items put on their properties for the property
+ * The attributes the job items put on their properties for the property
  * editors (tool tip and hint text, file browser mode and filter, read-only collections) and the
  * kind of text a string property holds.
  */

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the error records a job run leaves on its items. ExecutionError is the
+ * The error records a job run leaves on its items. ExecutionError is the
  * start error (code and text), RuntimeError one error reported while an item ran.
  */
 namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign

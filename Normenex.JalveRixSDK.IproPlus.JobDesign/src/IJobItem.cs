@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the common surface of job items and job item containers that Job and
+ * The common surface of job items and job item containers that Job and
  * the containers call on each child activity (XML description, comments, dependency chaining,
  * item search, path test and error reset).
  */

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: activities that hold job items. JobItemContainer keeps the child
+ * Activities that hold job items. JobItemContainer keeps the child
  * activities and forwards the job item calls (XML description, search, path test, error reset) to
  * them; Sequence runs its children one after the other, makes each child depend on the one before
  * it and builds its children from the descriptors of a job XML. JobItemDescriptor is one JobItem

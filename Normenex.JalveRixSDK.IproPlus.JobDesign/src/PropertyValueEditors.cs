@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the property value editors the job items name in their Editor
+ * The property value editors the job items name in their Editor
  * attributes. Inline editors take their template from PropertyEditorResources; dialog editors
  * open a file dialog (using the property's FileBrowserEditor attribute), a text view of the
  * item's generated or resulting XML, a list of run-time errors, or a collection editor.

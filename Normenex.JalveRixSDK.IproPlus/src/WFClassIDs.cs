@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the class ids of work-flow steps and objects (WFStep.ClassID,
+ * The class ids of work-flow steps and objects (WFStep.ClassID,
  * WFObject.ClassID) and the names of their parameters (WFPARAMETER.Name) that the job designer
  * reads when it imports a work flow.
  */

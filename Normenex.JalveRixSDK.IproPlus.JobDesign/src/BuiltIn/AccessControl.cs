@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the COM access control object JobExecutionUnit hands to
+ * The COM access control object JobExecutionUnit hands to
  * CoInitializeSecurity (the IAccessControl interface of ole32). AccessControl grants every access
  * check, so any caller may call back into the job thread's COM objects; the rights lists are not
  * kept.

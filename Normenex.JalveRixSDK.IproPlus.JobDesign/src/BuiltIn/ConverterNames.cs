@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: ConverterTypeModeAttribute chooses which converters (image, text or
+ * ConverterTypeModeAttribute chooses which converters (image, text or
  * all) a converter name property offers; ConverterNameConverter shows a converter name as its
  * display name (the name itself in developer mode or when the converter is unknown) and reads a
  * display name back.

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the designers the job items name. DynamicJobItemDesigner and
+ * The designers the job items name. DynamicJobItemDesigner and
  * TestJobItemDesigner show an item with the common job item look; JobSequenceDesigner shows a job
  * as a drop list of its activities. ValidationMessage is the error sign a designer shows: Init
  * binds it to the designer's activity and shows it, with the validation messages as its tool tip,

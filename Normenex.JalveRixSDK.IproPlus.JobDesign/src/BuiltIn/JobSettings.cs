@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the settings dialog of the job designer. It shows the application
+ * The settings dialog of the job designer. It shows the application
  * settings in a property grid; OK keeps the changes (the caller saves them), Cancel drops them
  * (the caller reloads the settings).
  */

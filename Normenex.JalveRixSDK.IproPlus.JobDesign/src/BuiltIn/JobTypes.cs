@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the state of a job in the designer, the executor that runs it and the
+ * The state of a job in the designer, the executor that runs it and the
  * results message a finished run hands back (one start error for the job, and per job item, in the
  * order of the job XML, a start error, run-time errors with their what/where/with texts and the
  * response XML file).

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: starts, cancels and finishes a job run for the executor the job names.
+ * Starts, cancels and finishes a job run for the executor the job names.
  * SetupJob clears the job's old results, captures the caller's synchronization context, builds the
  * job XML with real file names and records the order of its job items. A server run goes through
  * JalveRixServerLauncher; a local run hands the XML to the OCR service on this machine, whose Done

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the two kinds of text the script properties hold (XML and C#) with
+ * The two kinds of text the script properties hold (XML and C#) with
  * their file extension and dialog filter, and TextView, the dialog that shows a PersistText's text
  * box with buttons to load, save or edit the text in the external editor, and OK/Cancel.
  */

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the type description providers that decide which properties the
+ * The type description providers that decide which properties the
  * designer's property grid shows. For a Job in the designer the connection properties appear only
  * when the job runs on the server; for a Workflow item the converter and output only with an
  * export step and the input files only with a load step. The CSDK.Properties object shows the

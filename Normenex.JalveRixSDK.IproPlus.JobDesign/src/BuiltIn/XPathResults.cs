@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the job items read the node sets that XPathEvaluate returns (typed
+ * The job items read the node sets that XPathEvaluate returns (typed
  * object) with Cast, as a sequence of attributes or elements.
  */
 namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn

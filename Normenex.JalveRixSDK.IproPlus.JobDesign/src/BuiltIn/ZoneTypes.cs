@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: small value types of the job items. Index is a page or zone index
+ * Small value types of the job items. Index is a page or zone index
  * where an empty value means all of them and a negative one counts from the end; UNITTYPE the
  * unit of a zone rectangle; FilePages an input file with the pages to take from it (none: all);
  * UploadFileSelect a file to upload with the UserInterface item; StringExtension.ParseBoolean

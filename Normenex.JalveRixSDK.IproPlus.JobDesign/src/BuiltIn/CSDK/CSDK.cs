@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the engine the job designer works with, created and started once, and
+ * The engine the job designer works with, created and started once, and
  * the assembly of converter property classes built from that engine. Initialize loads the saved
  * converter assembly, or, when there is none yet or the CreateRuntime setting asks for it, builds
  * the classes again (Properties.Initialize) into a new assembly, saves it for the next start and

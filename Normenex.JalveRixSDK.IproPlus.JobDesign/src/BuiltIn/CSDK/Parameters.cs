@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the workflow step parameters of a Workflow job item, written into its
+ * The workflow step parameters of a Workflow job item, written into its
  * XML as a Parameters element with one Parameter element (parametername, type, value) per changed
  * parameter. ParameterMap names the property for each engine parameter, ParameterTypes the
  * declared type of properties whose engine values need converting, EncryptedString the string

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the document settings of a Workflow job item, written into its XML as
+ * The document settings of a Workflow job item, written into its XML as
  * a Settings element with one Setting element (settingname, type, value) per changed setting.
  */
 namespace Normenex.JalveRix.CSDK.IproPlus.JobDesign.BuiltIn.CSDK

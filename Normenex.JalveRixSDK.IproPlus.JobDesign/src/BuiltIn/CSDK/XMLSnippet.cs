@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the base of the objects whose values go into a job item's XML as a
+ * The base of the objects whose values go into a job item's XML as a
  * list of named, typed values (converter properties, document settings, workflow parameters).
  * GetXML writes every browsable value that differs from its DefaultValue, recursing into nested snippets;
  * SetXML reads such a list back, finding each value by its dotted name. The derived classes decide

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the resources the job items read. Script is the starting C# script of
+ * The resources the job items read. Script is the starting C# script of
  * a new ScriptedJobItem: one class derived from the custom JobItem base of the OCR service. The
  * Resource* classes hold the category, description and display name texts of the UserInterface
  * item's properties, named after their keys.

@@ -1,5 +1,5 @@
 /*
- * Gap filled for the build: the application settings of the job designer that the code reads
+ * The application settings of the job designer that the code reads
  * (server connection, executor, verbose XML, converters, editors, runtime creation). The default
  * server end point is a spool folder on this machine, where the conversion server stand-in works.
  */
