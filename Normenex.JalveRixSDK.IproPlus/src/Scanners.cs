@@ -102,17 +102,14 @@ namespace Normenex.JalveRix.CSDK.IproPlus
                 {
                     if (this.iCookieIScannersEvents != 0)
                     {
+                        this.iCookieIScannersEventsRefCount = 1;
                         try
                         {
-                            System.Guid riid = typeof(IScannersEvents).GUID;
-                            ((IConnectionPointContainer)p).FindConnectionPoint(ref riid, out IConnectionPoint point);
-                            point.Unadvise(this.iCookieIScannersEvents);
-                            Marshal.ReleaseComObject(point);
+                            this.Unadvise(typeof(IScannersEvents), ref this.iCookieIScannersEvents, ref this.iCookieIScannersEventsRefCount);
                         }
                         catch
                         {
                         }
-                        this.iCookieIScannersEvents = 0;
                     }
                     Marshal.ReleaseComObject(p);
                 }

@@ -528,9 +528,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Unadvise runs only when value was taken out of the list, so removing a handler
                 // that was never added leaves the count as it is.
-                ProgressHandler pOld = pProgressHandler;
-                pProgressHandler -= value;
-                if (!object.ReferenceEquals(pOld, pProgressHandler))
+                if (pProgressHandler != (pProgressHandler -= value))
                     Unadvise(typeof(IWFProgressEvents), ref iCookieIWFProgressEvents, ref iCookieIWFProgressEventsRefCount); 
             }
 
@@ -552,9 +550,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Taking this handler out does not disconnect while an OnStepStateChanged handler
                 // still holds a count.
-                StepProgressHandler pOld = pStepProgressHandler;
-                pStepProgressHandler -= value;
-                if (!object.ReferenceEquals(pOld, pStepProgressHandler))
+                if (pStepProgressHandler != (pStepProgressHandler -= value))
                     Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
             }
 
@@ -575,9 +571,7 @@ namespace Normenex.JalveRix.CSDK.IproPlus
             {
                 // Decrements the shared step counter; the disconnect happens only when this
                 // removal is the last one left.
-                StepStateChangedHandler pOld = pStepStateChangedHandler;
-                pStepStateChangedHandler -= value;
-                if (!object.ReferenceEquals(pOld, pStepStateChangedHandler))
+                if (pStepStateChangedHandler != (pStepStateChangedHandler -= value))
                     Unadvise(typeof(IWFStepProgressEvents), ref iCookieIWFStepProgressEvents, ref iCookieIWFStepProgressEventsRefCount); 
             }
 
